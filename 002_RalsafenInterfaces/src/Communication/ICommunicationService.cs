@@ -1,0 +1,10 @@
+namespace Ralsafen.Interfaces.Communication
+{
+    public interface ICommunicationService
+    {
+        /// <summary>
+        /// Same Create(int) signature as IConnectionCollection.Create.
+        /// </summary>
+        ICommunication Create(int id);
+    }
+}

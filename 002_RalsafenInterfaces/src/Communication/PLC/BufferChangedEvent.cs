@@ -1,0 +1,7 @@
+namespace Ralsafen.Interfaces.Communication.PLC
+{
+    /// <summary>
+    /// Handlers receive only the buffer, not which bytes changed.
+    /// </summary>
+    public delegate void BufferChangedEvent(IBuffer buffer);
+}

@@ -1,0 +1,9 @@
+namespace Ralsafen.Interfaces
+{
+    /// <summary>
+    /// Adds no members; it only marks box properties as dynamic properties.
+    /// </summary>
+    public interface IBoxProperties : IDynamicProperties
+    {
+    }
+}
