@@ -24,6 +24,28 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
         TextWithLineRemoved,
     }
 
+    /// <summary>
+    /// Message type keys of the MessageHub header, the same numbers as the keys in Serialization.
+    /// </summary>
+    public enum MessageIds
+    {
+        Ping = 0,
+        AddMesh = 1,
+        Notify = 2,
+        Request = 3,
+        MeshData = 4,
+        Matrix = 5,
+        MeshChange = 6,
+        AddFloor = 7,
+        FloorChange = 8,
+        AddText = 9,
+        TextChange = 10,
+        AddTextWithLine = 11,
+        TextWithLineChange = 12,
+        TextureData = 13,
+        ServerInfo = 19,
+    }
+
     public enum SearchTypes
     {
         Any,

@@ -62,7 +62,7 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
         /// Copies each list, so later changes to the source mesh do not alter the message. All four
         /// lists must be non-null, or the List constructor throws.
         /// </summary>
-        public static SerializableMeshData ToSerializable(IMeshData meshData)
+        public static SerializableMeshData ToSerializable(this IMeshData meshData)
         {
             var result = new SerializableMeshData
             {
@@ -78,7 +78,7 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
         /// <summary>
         /// meshObject.MeshData must be non-null, because only its Id is sent.
         /// </summary>
-        public static SerializableMeshObject ToSerializable(IMeshObject meshObject)
+        public static SerializableMeshObject ToSerializable(this IMeshObject meshObject)
         {
             var result = new SerializableMeshObject
             {
@@ -94,7 +94,7 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
             return result;
         }
 
-        public static SerializableText ToSerializable(IText text)
+        public static SerializableText ToSerializable(this IText text)
         {
             var result = new SerializableText
             {
@@ -111,7 +111,7 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
             return result;
         }
 
-        public static SerializableTextWithLine ToSerializable(ITextWithLine text)
+        public static SerializableTextWithLine ToSerializable(this ITextWithLine text)
         {
             var result = new SerializableTextWithLine
             {
@@ -134,7 +134,7 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
         /// <summary>
         /// GridOptions is not copied. BitmapArray is shared by reference, not cloned.
         /// </summary>
-        public static SerializableFloor ToSerializable(IFloor floor)
+        public static SerializableFloor ToSerializable(this IFloor floor)
         {
             var result = new SerializableFloor
             {
@@ -156,7 +156,7 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
         /// <summary>
         /// BitmapArray is shared by reference, not cloned.
         /// </summary>
-        public static SerializableTexture ToSerializable(ITexture texture)
+        public static SerializableTexture ToSerializable(this ITexture texture)
         {
             SerializableTexture result = new SerializableTexture
             {
