@@ -597,7 +597,7 @@ namespace Galrimex.Utils
       /// </summary>
       public static string Get(int splitIndex, string str, char separator)
       {
-        if (splitIndex > Count(str, separator))
+        if (splitIndex >= Count(str, separator))
           return string.Empty;
 
         var stringOut = str;

@@ -50,7 +50,7 @@ namespace Galrimex.Utils.Cryptography {
                 cipherTextBytes = cipherTextBytes.Concat(memoryStream.ToArray()).ToArray();
                 memoryStream.Close();
                 cryptoStream.Close();
-                return Convert.ToBase64String(cipherTextBytes);
+                return System.Convert.ToBase64String(cipherTextBytes);
               }
             }
           }
@@ -66,7 +66,7 @@ namespace Galrimex.Utils.Cryptography {
     public static string Decrypt(string cipherText, string passPhrase) {
       // Get the complete stream of bytes that represent:
       // [32 bytes of Salt] + [32 bytes of IV] + [n bytes of CipherText]
-      var cipherTextBytesWithSaltAndIv = Convert.FromBase64String(cipherText);
+      var cipherTextBytesWithSaltAndIv = System.Convert.FromBase64String(cipherText);
       // Get the saltbytes by extracting the first 32 bytes from the supplied cipherText bytes.
       var saltStringBytes = cipherTextBytesWithSaltAndIv.Take(Keysize / 8).ToArray();
       // Get the IV bytes by extracting the next 32 bytes from the supplied cipherText bytes.
