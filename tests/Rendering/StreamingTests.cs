@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
-using System.Threading;
 using Example;
 using Ralsafen.Rendering.Common;
 using Ralsafen.Rendering.Common.Meshes;
@@ -29,13 +27,6 @@ namespace Tests.Rendering
             SceneLayer = sceneLayer,
         };
 
-        internal static bool WaitFor(Func<bool> condition)
-        {
-            var end = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < end) Thread.Sleep(10);
-            return condition();
-        }
-
         [Fact]
         public void SceneReachesTheClientAndFollowsItsChanges()
         {
@@ -60,7 +51,11 @@ namespace Tests.Rendering
                 Assert.Equal("client-1", client.ServerInfo.ClientId);
 
                 client.RequestScene();
-                client.UpdatePendingChanges();
+                Assert.True(Wait.Until(() =>
+                {
+                    client.UpdatePendingChanges();
+                    return meshes.Objects.Count == 1;
+                }));
                 var received = Assert.Single(meshes.Objects.Values);
                 Assert.Equal(mesh.MeshData.Id, received.MeshData.Id);
                 Assert.Equal(3, received.MeshData.Positions.Count);
@@ -69,14 +64,14 @@ namespace Tests.Rendering
                 var moved = Matrix4x4.CreateTranslation(1, 2, 3);
                 mesh.Transformation = moved;
                 Observers.MeshObjectObserver.TransformChanged(mesh);
-                Assert.True(WaitFor(() =>
+                Assert.True(Wait.Until(() =>
                 {
                     client.UpdatePendingChanges();
                     return meshes.Objects[mesh.Id].Transformation == moved;
                 }));
 
                 Observers.MeshObjectObserver.SceneCleared();
-                Assert.True(WaitFor(() => meshes.Objects.Count == 0));
+                Assert.True(Wait.Until(() => meshes.Objects.Count == 0));
                 client.Dispose();
                 Assert.Empty(server.ClientIds);
             }

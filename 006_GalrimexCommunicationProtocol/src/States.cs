@@ -1,10 +1,11 @@
-namespace Ralsafen.Interfaces.Communication
+namespace Galrimex.Communication.Protocol
 {
     /// <summary>
+    /// The states of a TCP connection, passed to TCP.ChangingState.
     /// Values are numbered 0 to 5 in declaration order. Inserting or reordering members changes any
     /// stored or transmitted number.
     /// </summary>
-    public enum State
+    public enum States
     {
         Idle,
         Listening,

@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+using Galrimex.Communication.Protocol;
+using Galrimex.Utils;
+using Xunit;
+
+namespace Tests.Protocol
+{
+    public class ProtocolTests
+    {
+        private static readonly byte[] Heartbeat = { 0x02, 0x34, 0x30, 0x7C, 0x31, 0x7C, 0x03, 0x0D };
+
+        private static ConcurrentQueue<string> Messages(TCP tcp)
+        {
+            var messages = new ConcurrentQueue<string>();
+            tcp.SocketDataReceived += data => messages.Enqueue(Encoding.ASCII.GetString(data));
+            return messages;
+        }
+
+        [Fact]
+        public void StxEtxExchangesMessagesBothWays()
+        {
+            var port = Wait.FreePort();
+            var server = new STXETX(port, false);
+            var client = new STXETX(port, "127.0.0.1", true);
+            var atServer = Messages(server);
+            var atClient = Messages(client);
+            Assert.True(client.Send("queued"));
+            server.Open();
+            client.Open();
+            try
+            {
+                Assert.True(Wait.Until(() => atServer.Count == 1));
+                Assert.True(Wait.Until(() => server.Send("to client")));
+                Assert.True(Wait.Until(() => atClient.Count == 1));
+                Assert.Equal("queued", atServer.Single());
+                Assert.Equal("to client", atClient.Single());
+                Assert.Equal(new byte[] { 2, 0x61, 3 }, server.encode(new byte[] { 0x61 }));
+            }
+            finally
+            {
+                client.Close();
+                server.Close();
+            }
+        }
+
+        [Fact]
+        public void VitronicDeliversMessagesAndAnswersHeartbeats()
+        {
+            var port = Wait.FreePort();
+            var server = new Vitronic("server", port, false, true, 5000);
+            var client = new Vitronic("client", port, "127.0.0.1", false, true, 100);
+            var atServer = Messages(server);
+            var atClient = Messages(client);
+            server.Open();
+            client.Open();
+            try
+            {
+                Assert.True(Wait.Until(() => client.Send("hello")));
+                Assert.True(Wait.Until(() => atServer.Count == 1));
+                Assert.True(server.Send("back"));
+                Assert.True(Wait.Until(() => atClient.Count == 1));
+                System.Threading.Thread.Sleep(300);
+                Assert.Equal(new[] { "hello" }, atServer);
+                Assert.Equal(new[] { "back" }, atClient);
+            }
+            finally
+            {
+                client.Close();
+            }
+
+            using (var raw = new TcpClient("127.0.0.1", port))
+            {
+                var stream = raw.GetStream();
+                stream.Write(Heartbeat, 0, Heartbeat.Length);
+                var answer = new byte[Heartbeat.Length];
+                var read = 0;
+                stream.ReadTimeout = 5000;
+                while (read < answer.Length) read += stream.Read(answer, read, answer.Length - read);
+                Assert.Equal(Heartbeat, answer);
+                Assert.Single(atServer);
+            }
+            server.Close();
+        }
+
+        private static SocketInfoRFC1006 Info(string local, string remote, bool request) => new SocketInfoRFC1006
+        {
+            LocalTSAP = local, RemoteTSAP = remote, ConnectionID = 5, SendConnectionRequest = request,
+        };
+
+        [Fact]
+        public void Rfc1006ConnectsAndSplitsLongMessages()
+        {
+            var port = Wait.FreePort();
+            var server = new RFC1006(port, false, Info("0x10 0x01", "CLIENT", false));
+            var clientInfo = Info("CLIENT", "0x10 0x01", true);
+            var client = new RFC1006(port, "127.0.0.1", true, clientInfo);
+            RFC1006.ConnectionArgs requested = null, confirmed = null;
+            server.ConnectionRequest += args => requested = args;
+            client.ConnectionConfirmed += args => confirmed = args;
+            var atServer = Messages(server);
+            var atClient = Messages(client);
+            var longMessage = new string('x', clientInfo.MaxTPDUBytes) + "end";
+            client.Send(longMessage);
+            server.Open();
+            client.Open();
+            try
+            {
+                Assert.True(Wait.Until(() => confirmed != null));
+                Assert.Equal(5, requested.ConnectionID);
+                Assert.Equal("CLIENT", Encoding.ASCII.GetString(requested.LocalTSAP));
+                Assert.Equal(new byte[] { 0x10, 0x01 }, confirmed.RemoteTSAP);
+                Assert.True(Wait.Until(() => atServer.Count == 1));
+                Assert.Equal(longMessage, atServer.Single());
+
+                server.Send("short");
+                Assert.True(Wait.Until(() => atClient.Count == 1));
+                Assert.Equal("short", atClient.Single());
+            }
+            finally
+            {
+                client.Close();
+                server.Close();
+            }
+        }
+
+        [Fact]
+        public void Rfc1006ServerRejectsAWrongTsap()
+        {
+            var port = Wait.FreePort();
+            var server = new RFC1006(port, false, Info("SERVER", "CLIENT", false));
+            var client = new RFC1006(port, "127.0.0.1", false, Info("OTHER", "SERVER", true));
+            var requested = false;
+            var diagnostics = new ConcurrentQueue<string>();
+            server.ConnectionRequest += args => requested = true;
+            server.Diagnostic += diagnostics.Enqueue;
+            server.Open();
+            client.Open();
+            try
+            {
+                Assert.True(Wait.Until(() => diagnostics.Any(d => d.Contains("TSAP"))));
+                Assert.False(requested);
+            }
+            finally
+            {
+                client.Close();
+                server.Close();
+            }
+        }
+
+        [Fact]
+        public void ConvertingKeepsNetworkByteOrder()
+        {
+            Assert.Equal(new byte[] { 0x01, 0x02 }, Converting.NumberToBytes(0x0102));
+            Assert.Equal(0x0102, Converting.Bytes2Int16(0x01, 0x02));
+            Assert.Equal(new byte[] { 0x01, 0xAB }, Converting.HexStringToBytes("0x01 0xAB"));
+            Assert.Equal(new byte[] { 2, 3 }, Converting.CopyBytes(1, new byte[] { 1, 2, 3, 4 }, 2));
+            Assert.Equal("0x03 0x00", Converting.PrintBytesAsHex(new byte[] { 3, 0 }, 8));
+        }
+    }
+}
