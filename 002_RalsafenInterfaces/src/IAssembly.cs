@@ -63,7 +63,7 @@ namespace Ralsafen.Interfaces
         /// A mutable List, so callers can add or remove entries directly, unlike the read-only
         /// Entities list.
         /// </summary>
-        List<IDynamicProperty> DynamicProperties { get; }
+        List<IDynamicProperties> DynamicProperties { get; }
 
         object Properties { get; set; }
 

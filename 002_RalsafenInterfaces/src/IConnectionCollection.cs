@@ -13,8 +13,8 @@ namespace Ralsafen.Interfaces
         /// Construct method to create a connection
         /// </summary>
         /// <param name="id">The Id to insert as an int</param>
-        /// <returns>Returns an ICommunication</returns>
-        ICommunication Create(int id);
+        /// <returns>Returns an IConnection</returns>
+        IConnection Create(int id);
 
         /// <summary>
         /// The method to return the connection with the given Id 

@@ -7,12 +7,11 @@ namespace Ralsafen.Interfaces
     /// <summary>
     /// Defines an Ralsafen graphical object
     /// </summary>
-    public interface IEntity : IDisposable
+    public partial interface IEntity : IDisposable
     {
         /// <summary>
-        /// Raised when Name changes. Name has no setter on this interface, so a rename can only
-        /// come from the implementing object, and this event is the only way the contract offers to
-        /// follow it, for example to refresh a listing.
+        /// Raised when Name changes, so that others can follow a rename, for example to refresh a
+        /// listing.
         /// </summary>
         event EventHandler<NameChangedEventArgs> OnNameChanged;
         
@@ -38,11 +37,6 @@ namespace Ralsafen.Interfaces
         /// </summary>
         bool ListSolutionExplorer { get; set; }
         
-        /// <summary>
-        /// Returns the name of the entity
-        /// </summary>
-        string Name { get; }
-
         /// <summary>
         /// Returns the parent of this entity
         /// </summary>

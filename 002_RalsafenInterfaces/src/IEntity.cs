@@ -7,7 +7,7 @@ namespace Ralsafen.Interfaces
     /// <summary>
     /// Extends IDisposable; Name and Position are settable, while size and EntityId are read-only.
     /// </summary>
-    public interface IEntity : IDisposable
+    public partial interface IEntity : IDisposable
     {
         /// <summary>
         /// The bounding box relative to the world frame
@@ -42,11 +42,6 @@ namespace Ralsafen.Interfaces
         /// The position of the entity
         /// </summary>
         Vector3 Position { get; set; }
-
-        /// <summary>
-        /// The Entity Id of the entity
-        /// </summary>
-        ulong EntityId { get; }
 
         /// <summary>
         /// The length of the entity

@@ -5,6 +5,6 @@ namespace Ralsafen.Interfaces.Communication
         /// <summary>
         /// Same Create(int) signature as IConnectionCollection.Create.
         /// </summary>
-        ICommunication Create(int id);
+        IConnection Create(int id);
     }
 }

@@ -1,0 +1,9 @@
+namespace Ralsafen.Interfaces
+{
+    /// <summary>
+    /// Inserts an entity into the model.
+    /// </summary>
+    public interface IInserter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Ralsafen.Interfaces.Properties
+{
+    /// <summary>
+    /// The photo cell of a conveyor.
+    /// </summary>
+    public class PhotoCell
+    {
+    }
+}
