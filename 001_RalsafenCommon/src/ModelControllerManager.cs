@@ -168,6 +168,7 @@ namespace Ralsafen.Common
                 // removed.
                 _controllerMap.Remove(e.OldName);
                 _controllerMap.Add(controller.Name, controller);
+                OnControllerNameChanged?.Invoke(controller, e);
             }
         }
 

@@ -10,7 +10,6 @@ namespace Ralsafen.Common
     using System.Windows.Media;
     using Autofac;
     using Ralsafen.Common.ApplicationSettings;
-    using Ralsafen.Common.Controllers;
     using Ralsafen.Common.Debug;
     using Ralsafen.Interfaces;
     using Ralsafen.Interfaces.ApplicationSettings;
@@ -231,22 +230,22 @@ namespace Ralsafen.Common
         }
 
         private static int shadowblurriness = 10;
-        private static ShadowDirection shadowdirection = ShadowDirection.Diagonal1;
+        private static ShadowDirection shadowdirection = ShadowDirection.LeftFront;
         /// <summary>
         /// Every light direction points down with Y = -1. The X and Z parts are offset by 0 or ±0.4
         /// so the shadow falls toward one side or corner.
         /// </summary>
         private static readonly Dictionary<ShadowDirection, System.Numerics.Vector3> _shadowDirection = new Dictionary<ShadowDirection, System.Numerics.Vector3>()
         {
-            { ShadowDirection.Center, new System.Numerics.Vector3(0.0f, -1, 0.0f) },
+            { ShadowDirection.Top, new System.Numerics.Vector3(0.0f, -1, 0.0f) },
             { ShadowDirection.Left, new System.Numerics.Vector3(0.4f, -1, 0.0f) },
-            { ShadowDirection.Down, new System.Numerics.Vector3(0.0f, -1, 0.4f) },
-            { ShadowDirection.Diagonal1, new System.Numerics.Vector3(0.4f, -1, 0.4f) },
-            { ShadowDirection.Diagonal2, new System.Numerics.Vector3(-0.4f, -1, 0.4f) },
+            { ShadowDirection.Front, new System.Numerics.Vector3(0.0f, -1, 0.4f) },
+            { ShadowDirection.LeftFront, new System.Numerics.Vector3(0.4f, -1, 0.4f) },
+            { ShadowDirection.RightFront, new System.Numerics.Vector3(-0.4f, -1, 0.4f) },
             { ShadowDirection.Right, new System.Numerics.Vector3(-0.4f, -1, 0.0f) },
-            { ShadowDirection.Up, new System.Numerics.Vector3(0.0f, -1, -0.4f) },
-            { ShadowDirection.Diagonal3, new System.Numerics.Vector3(0.4f, -1, -0.4f) },
-            { ShadowDirection.Diagonal4, new System.Numerics.Vector3(-0.4f, -1, -0.4f) }
+            { ShadowDirection.Back, new System.Numerics.Vector3(0.0f, -1, -0.4f) },
+            { ShadowDirection.LeftBack, new System.Numerics.Vector3(0.4f, -1, -0.4f) },
+            { ShadowDirection.RightBack, new System.Numerics.Vector3(-0.4f, -1, -0.4f) }
         };
 
         public static event EventHandler ShadowChanged;

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Numerics;
 using Assimp;
 using Ralsafen.Common.Logging;
-using Ralsafen.Rendering.Common.Rendering;
+using static Ralsafen.Rendering.Common.Rendering;
 using Ralsafen.Rendering.Interfaces.Mesh;
 using Matrix4x4 = System.Numerics.Matrix4x4;
 using AssimpMatrix4x4 = Assimp.Matrix4x4;

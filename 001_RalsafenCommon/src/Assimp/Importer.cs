@@ -3,7 +3,7 @@ using Assimp.Configs;
 using Ralsafen.Common.Logging;
 using Ralsafen.Interfaces;
 using Ralsafen.Rendering.Common.Meshes;
-using Ralsafen.Rendering.Common.Rendering;
+using static Ralsafen.Rendering.Common.Rendering;
 using Ralsafen.Rendering.Interfaces.Mesh;
 using System;
 using System.Collections.Generic;

@@ -13,9 +13,8 @@ namespace Ralsafen.Common.Debug {
             set {
                 if (_level != value) {
                     _level = value;
-                    // Detailed is true only for levels above Detailed, not for Detailed itself.
                     Enabled = _level > DebugLevel.None;
-                    Detailed = _level > DebugLevel.Detailed;
+                    Detailed = _level >= DebugLevel.Detailed;
                     // Raised only when the level really changes.
                     InvokeDebugLevelChanged();
                 }
