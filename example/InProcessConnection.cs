@@ -6,7 +6,8 @@ namespace Example
 {
     /// <summary>
     /// The application's part of scene streaming, done in-process: the server's connection manager
-    /// and the client's web socket of one connection, handing each side's bytes to the other.
+    /// and the client's web socket of one connection, handing each side's bytes to the other. Like
+    /// a socket, it hands the client one message at a time.
     /// </summary>
     public class InProcessConnection : IGraphicsConnectionManager, IWebSocket
     {
@@ -14,6 +15,7 @@ namespace Example
         private Action<string> connectionOpened;
         private Action<string> connectionClosed;
         private Action<byte[]> clientReceived;
+        private readonly object clientSync = new object();
 
         public string ClientId { get; }
 
@@ -46,7 +48,7 @@ namespace Example
         bool IGraphicsConnectionManager.Send(byte[] bytes, string receiverId)
         {
             if (receiverId != ClientId || clientReceived == null) return false;
-            clientReceived(bytes);
+            lock (clientSync) clientReceived(bytes);
             return true;
         }
 

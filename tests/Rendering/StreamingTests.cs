@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Threading;
 using System.Linq;
 using System.Numerics;
 using Example;
@@ -45,17 +47,17 @@ namespace Tests.Rendering
                 var client = new GraphicsClient(meshes, new TextProvider(), floors, new TextureManager(), connection, false);
                 server.SetUpdateInterval(10);
                 server.Start();
+                // Lets the update loop send the registered objects to no one, so the client gets
+                // them from its scene request alone.
+                Assert.True(Wait.Until(() => server.IsRunning));
+                Thread.Sleep(100);
                 connection.Open();
 
                 client.RequestServerInfo();
                 Assert.Equal("client-1", client.ServerInfo.ClientId);
 
                 client.RequestScene();
-                Assert.True(Wait.Until(() =>
-                {
-                    client.UpdatePendingChanges();
-                    return meshes.Objects.Count == 1;
-                }));
+                client.UpdatePendingChanges();
                 var received = Assert.Single(meshes.Objects.Values);
                 Assert.Equal(mesh.MeshData.Id, received.MeshData.Id);
                 Assert.Equal(3, received.MeshData.Positions.Count);
@@ -76,6 +78,43 @@ namespace Tests.Rendering
                 Assert.Empty(server.ClientIds);
             }
             floor.Dispose();
+        }
+
+        [Fact]
+        public void ClientGetsOnlyTheSceneLayersOfItsFilter()
+        {
+            Observers.MeshObjectObserver.SceneCleared();
+            Observers.MeshObjectObserver.Added(MeshObject("Shown"));
+            Observers.MeshObjectObserver.Added(MeshObject("Hidden"));
+
+            var meshes = new MeshObjectProvider();
+            var connection = new InProcessConnection("client-1");
+            using (var server = new GraphicsServer(Observers.MeshObjectProvider, Observers.FloorProvider,
+                       Observers.TextProvider, global::Ralsafen.Rendering.Common.Rendering.TextureManager, connection))
+            {
+                var client = new GraphicsClient(meshes, new TextProvider(), new FloorProvider(), new TextureManager(), connection, false);
+                connection.Open();
+                Assert.False(server.SetClientSceneLayerFilter("unknown", new List<string> { "Shown" }));
+                Assert.True(server.SetClientSceneLayerFilter("client-1", new List<string> { "Shown" }));
+                client.RequestScene();
+                client.UpdatePendingChanges();
+                Assert.Equal(new[] { "Shown" }, meshes.Objects.Values.Select(m => m.SceneLayer));
+
+                server.SetUpdateInterval(10);
+                server.Start();
+                Observers.MeshObjectObserver.Added(MeshObject("Hidden"));
+                var later = MeshObject("Shown");
+                Observers.MeshObjectObserver.Added(later);
+                Assert.True(Wait.Until(() =>
+                {
+                    client.UpdatePendingChanges();
+                    return meshes.Objects.ContainsKey(later.Id);
+                }));
+                Thread.Sleep(100);
+                client.UpdatePendingChanges();
+                Assert.Equal(new[] { "Shown", "Shown" }, meshes.Objects.Values.Select(m => m.SceneLayer));
+                client.Dispose();
+            }
         }
     }
 }

@@ -11,6 +11,15 @@ namespace Ralsafen.Rendering.Common.Streaming
       internal string UniqueClientId { get; private set; }
       internal ICollection<string> SceneLayers { get; set; }
       internal bool SceneRequested { get; set; }
+
+      /// <summary>
+      /// Whether the client wants objects of this scene layer; no filter, or an empty one, lets
+      /// every layer through.
+      /// </summary>
+      internal bool Shows(string sceneLayer)
+      {
+         return SceneLayers == null || SceneLayers.Count == 0 || SceneLayers.Contains(sceneLayer);
+      }
       private ClientInfo()
       { }
 

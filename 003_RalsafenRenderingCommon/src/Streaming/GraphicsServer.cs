@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using System.Timers;
 using Ralsafen.Rendering.Common.Streaming.Messages;
+using Ralsafen.Rendering.Interfaces;
 using Ralsafen.Rendering.Interfaces.Mesh;
 using Ralsafen.Rendering.Interfaces.Text;
 using Ralsafen.Rendering.Interfaces.Floor;
@@ -328,6 +329,7 @@ namespace Ralsafen.Rendering.Common.Streaming
             //Send all meshobjects
             foreach (var meshObject in meshObjectProvider.Objects.Values)
             {
+                if (!clientInfo.Shows(meshObject.SceneLayer)) continue;
                 var msg = meshObject.ToSerializable();
                 // Stops at the first failed send; the rest of the scene is not sent to this
                 // client.
@@ -344,6 +346,7 @@ namespace Ralsafen.Rendering.Common.Streaming
             //Send all texts
             foreach (var text in textProvider.Objects.Values)
             {
+                if (!clientInfo.Shows(text.SceneLayer)) continue;
                 var msg = Serialization.ToSerializable(text);
                 if (!Send((int) MessageIds.AddText, msg, receiver)) return;
             }
@@ -421,11 +424,13 @@ namespace Ralsafen.Rendering.Common.Streaming
         }
 
         /// <summary>
-        /// Sends a message to all connected graphic clients
+        /// Sends a message to all connected graphic clients, or, for a scene object, to those
+        /// whose scene layer filter shows it
         /// </summary>
         /// <param name="id"></param>
         /// <param name="msg"></param>
-        private void SendMulticast(int id, object msg)
+        /// <param name="sceneObject">The object the message is about, or null</param>
+        private void SendMulticast(int id, object msg, ISceneObject sceneObject = null)
         {
             // Serialized once and the same buffer goes to every client; send failures are ignored
             // per client.
@@ -433,6 +438,7 @@ namespace Ralsafen.Rendering.Common.Streaming
 
             foreach (var ci in idToClientInfoMap.Values)
             {
+                if (sceneObject != null && !ci.Shows(sceneObject.SceneLayer)) continue;
                 graphicsConnectionManager.Send(buffer, ci.UniqueClientId);
             }
         }
@@ -464,7 +470,7 @@ namespace Ralsafen.Rendering.Common.Streaming
                         // transform update for it is dropped.
                         meshObjectObserver.TransformedObjects.TryRemove(meshObject, out _);
                         var msg = meshObject.ToSerializable();
-                        SendMulticast((int)MessageIds.AddMesh, msg);
+                        SendMulticast((int)MessageIds.AddMesh, msg, meshObject);
                     }
 
                     // Handle removed meshobjects
@@ -486,7 +492,7 @@ namespace Ralsafen.Rendering.Common.Streaming
                             continue; // at least one test test used null meshdata - prevent NullReferenceException
                         }
                         var msg = meshObject.ToSerializable();
-                        SendMulticast((int) MessageIds.MeshChange, msg);
+                        SendMulticast((int) MessageIds.MeshChange, msg, meshObject);
                     }
 
                     // Send transform changes    
@@ -543,7 +549,7 @@ namespace Ralsafen.Rendering.Common.Streaming
                     while (textObserver.AddedItems.TryTake(out var text))
                     {
                         var msg = Serialization.ToSerializable(text);
-                        SendMulticast((int) MessageIds.AddText, msg);
+                        SendMulticast((int) MessageIds.AddText, msg, text);
                     }
 
                     // Texts with a line have their own queues and message ids, separate from plain
@@ -551,7 +557,7 @@ namespace Ralsafen.Rendering.Common.Streaming
                     while (textObserver.AddedItemsWithLine.TryTake(out var text))
                     {
                         var msg = Serialization.ToSerializable(text);
-                        SendMulticast((int)MessageIds.AddTextWithLine, msg);
+                        SendMulticast((int)MessageIds.AddTextWithLine, msg, text);
                     }
 
 
@@ -575,7 +581,7 @@ namespace Ralsafen.Rendering.Common.Streaming
                         textObserver.ChangedItems[tp.Key] = false;
 
                         var msg = Serialization.ToSerializable(tp.Key);
-                        SendMulticast((int) MessageIds.TextChange, msg);
+                        SendMulticast((int) MessageIds.TextChange, msg, tp.Key);
                     }
                     foreach (var tp in textObserver.ChangedItemsWithLine)
                     {
@@ -583,7 +589,7 @@ namespace Ralsafen.Rendering.Common.Streaming
                         textObserver.ChangedItemsWithLine[tp.Key] = false;
 
                         var msg = Serialization.ToSerializable(tp.Key);
-                        SendMulticast((int)MessageIds.TextWithLineChange, msg);
+                        SendMulticast((int)MessageIds.TextWithLineChange, msg, tp.Key);
                     }
 
                     // The wait is skipped when an exception is thrown in the pass, so repeated
