@@ -36,7 +36,7 @@ namespace Galrimex.Communication.Protocol
         private volatile bool open;
         private volatile bool reconnectNow;
         private int readCount;
-        private Socket socket;
+        private volatile Socket socket;
         private TcpListener listener;
 
         protected TCP(int port, bool bufferEnabled)
