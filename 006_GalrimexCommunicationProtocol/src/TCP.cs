@@ -24,7 +24,7 @@ namespace Galrimex.Communication.Protocol
         private const int RECONNECTINTERVAL = 1000;
 
         protected int port;
-        protected string ip;
+        private readonly string ip;
         protected bool server;
         protected bool keepalive;
 
