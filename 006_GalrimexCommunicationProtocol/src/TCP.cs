@@ -35,6 +35,7 @@ namespace Galrimex.Communication.Protocol
         private readonly object writeSync = new object();
         private volatile bool open;
         private volatile bool reconnectNow;
+        private volatile int generation;
         private int readCount;
         private volatile Socket socket;
         private TcpListener listener;
@@ -78,8 +79,9 @@ namespace Galrimex.Communication.Protocol
             {
                 if (open) return;
                 open = true;
+                var current = ++generation;
+                new Thread(() => Run(current)) { IsBackground = true, Name = "TCP " + port }.Start();
             }
-            new Thread(Run) { IsBackground = true, Name = "TCP " + port }.Start();
         }
 
         /// <summary>
@@ -163,11 +165,12 @@ namespace Galrimex.Communication.Protocol
         }
 
         /// <summary>
-        /// Sends what was queued while there was no connection, in order.
+        /// Sends what was queued while there was no connection, in order; without a connection the
+        /// queue is left as it is.
         /// </summary>
         protected void EmptyQueue()
         {
-            while (queue.TryDequeue(out var data))
+            while (socket != null && queue.TryDequeue(out var data))
                 Write(data);
         }
 
@@ -194,9 +197,15 @@ namespace Galrimex.Communication.Protocol
             }
         }
 
-        private void Run()
+        /// <summary>
+        /// Whether the thread started by the Open that made this generation still serves the TCP;
+        /// after Close and Open, the thread started before stops.
+        /// </summary>
+        private bool Serving(int current) => open && generation == current;
+
+        private void Run(int current)
         {
-            while (open)
+            while (Serving(current))
             {
                 Socket s;
                 try
@@ -206,11 +215,12 @@ namespace Galrimex.Communication.Protocol
                         TcpListener l;
                         lock (sync)
                         {
-                            if (!open) break;
+                            if (!Serving(current)) break;
                             if (listener == null)
                             {
-                                listener = new TcpListener(IPAddress.Any, port);
-                                listener.Start();
+                                var started = new TcpListener(IPAddress.Any, port);
+                                started.Start();
+                                listener = started;
                                 ChangingState(States.Listening);
                             }
                             l = listener;
@@ -226,24 +236,23 @@ namespace Galrimex.Communication.Protocol
                 }
                 catch (Exception e)
                 {
-                    if (!open) break;
+                    if (!Serving(current)) break;
                     ChangingState(States.Failed);
                     NotifyDiagnostic("(port = " + port + "): " + e.Message);
                     Thread.Sleep(RECONNECTINTERVAL);
                     continue;
                 }
-                Serve(s);
-                if (!server && open && !reconnectNow) Thread.Sleep(RECONNECTINTERVAL);
+                Serve(s, current);
+                if (!server && Serving(current) && !reconnectNow) Thread.Sleep(RECONNECTINTERVAL);
                 reconnectNow = false;
             }
         }
 
-        private void Serve(Socket s)
+        private void Serve(Socket s, int current)
         {
-            s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, keepalive);
             lock (sync)
             {
-                if (!open)
+                if (!Serving(current))
                 {
                     s.Close();
                     return;

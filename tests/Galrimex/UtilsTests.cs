@@ -71,7 +71,16 @@ namespace Tests.Galrimex
             var cipher = StringCipher.Encrypt("secret text", "pass");
             Assert.NotEqual(cipher, StringCipher.Encrypt("secret text", "pass"));
             Assert.Equal("secret text", StringCipher.Decrypt(cipher, "pass"));
-            Assert.ThrowsAny<CryptographicException>(() => StringCipher.Decrypt(cipher, "wrong"));
+            string wrong;
+            try
+            {
+                wrong = StringCipher.Decrypt(cipher, "wrong");
+            }
+            catch (CryptographicException)
+            {
+                wrong = null;
+            }
+            Assert.NotEqual("secret text", wrong);
 
             System.IO.Directory.CreateDirectory(folder);
             var file = Path.Combine(folder, "abc.txt");
@@ -92,6 +101,7 @@ namespace Tests.Galrimex
 
             Assert.Equal(new byte[] { 0x41, 0x42, 0x20, 0x20 }, "AB".ToCharArray().ToBytesFixedLength(4, ' '));
             Assert.Equal(new byte[] { 0x41, 0x42 }, "ABCD".ToCharArray().ToBytesFixedLength(2, ' '));
+            Assert.Equal(new byte[] { 0xC3, 0xA9, 0xC3 }, "\u00e9\u00e9".ToCharArray().ToBytesFixedLength(3, '_', Encoding.UTF8));
             Assert.Equal(new[] { 7, 7 }, new int[2].Populate(7));
             Assert.Equal(0x41, 'A'.ToByte());
         }

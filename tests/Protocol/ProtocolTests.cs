@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Text;
 using Galrimex.Communication.Protocol;
 using Galrimex.Utils;
@@ -39,6 +42,62 @@ namespace Tests.Protocol
                 Assert.Equal("queued", atServer.Single());
                 Assert.Equal("to client", atClient.Single());
                 Assert.Equal(new byte[] { 2, 0x61, 3 }, server.encode(new byte[] { 0x61 }));
+            }
+            finally
+            {
+                client.Close();
+                server.Close();
+            }
+        }
+
+        [Fact]
+        public void ClientReopenedWhileWaitingToReconnectConnectsOnce()
+        {
+            var port = Wait.FreePort();
+            var client = new STXETX(port, "127.0.0.1", false);
+            var refused = new ConcurrentQueue<string>();
+            client.Diagnostic += refused.Enqueue;
+            client.Open();
+            var listener = new TcpListener(IPAddress.Loopback, port);
+            try
+            {
+                Assert.True(Wait.Until(() => refused.Count > 0));
+                client.Close();
+                client.Open();
+                listener.Start();
+                Assert.True(Wait.Until(listener.Pending));
+                using (listener.AcceptSocket())
+                {
+                    Thread.Sleep(2000);
+                    Assert.False(listener.Pending());
+                }
+            }
+            finally
+            {
+                client.Close();
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void ServerListensOnceItsPortIsFree()
+        {
+            var port = Wait.FreePort();
+            var blocker = new TcpListener(IPAddress.Any, port);
+            blocker.Start();
+            var server = new STXETX(port, false);
+            var client = new STXETX(port, "127.0.0.1", true);
+            var failed = new ConcurrentQueue<string>();
+            server.Diagnostic += failed.Enqueue;
+            var atServer = Messages(server);
+            server.Open();
+            try
+            {
+                Assert.True(Wait.Until(() => failed.Count > 0));
+                blocker.Stop();
+                client.Send("after");
+                client.Open();
+                Assert.True(Wait.Until(() => atServer.Count == 1));
             }
             finally
             {
@@ -91,11 +150,26 @@ namespace Tests.Protocol
             LocalTSAP = local, RemoteTSAP = remote, ConnectionID = 5, SendConnectionRequest = request,
         };
 
+        private class CountingRFC1006 : RFC1006
+        {
+            public int DataTpdus;
+
+            public CountingRFC1006(int port, SocketInfoRFC1006 info) : base(port, false, info)
+            {
+            }
+
+            protected override void Received(byte[] data, int length)
+            {
+                if (data[1] == 0xF0) DataTpdus++;
+                base.Received(data, length);
+            }
+        }
+
         [Fact]
         public void Rfc1006ConnectsAndSplitsLongMessages()
         {
             var port = Wait.FreePort();
-            var server = new RFC1006(port, false, Info("0x10 0x01", "CLIENT", false));
+            var server = new CountingRFC1006(port, Info("0x10 0x01", "CLIENT", false));
             var clientInfo = Info("CLIENT", "0x10 0x01", true);
             var client = new RFC1006(port, "127.0.0.1", true, clientInfo);
             RFC1006.ConnectionArgs requested = null, confirmed = null;
@@ -115,6 +189,7 @@ namespace Tests.Protocol
                 Assert.Equal(new byte[] { 0x10, 0x01 }, confirmed.RemoteTSAP);
                 Assert.True(Wait.Until(() => atServer.Count == 1));
                 Assert.Equal(longMessage, atServer.Single());
+                Assert.Equal(2, server.DataTpdus);
 
                 server.Send("short");
                 Assert.True(Wait.Until(() => atClient.Count == 1));
@@ -148,6 +223,62 @@ namespace Tests.Protocol
             {
                 client.Close();
                 server.Close();
+            }
+        }
+
+        private static byte[] ReadTpkt(NetworkStream stream)
+        {
+            var header = new byte[4];
+            var read = 0;
+            while (read < 4) read += stream.Read(header, read, 4 - read);
+            var tpdu = new byte[Converting.Bytes2Int16(header[2], header[3]) - 4];
+            for (read = 0; read < tpdu.Length;) read += stream.Read(tpdu, read, tpdu.Length - read);
+            return tpdu;
+        }
+
+        private static byte[] ConnectionConfirm(string calledTsap, string callingTsap)
+        {
+            var tpdu = new List<byte> { 0, 0xD0, 0, 0, 0, 5, 0, 0xC0, 1, 10, 0xC1, (byte)calledTsap.Length };
+            tpdu.AddRange(Encoding.ASCII.GetBytes(calledTsap));
+            tpdu.AddRange(new[] { (byte)0xC2, (byte)callingTsap.Length });
+            tpdu.AddRange(Encoding.ASCII.GetBytes(callingTsap));
+            tpdu[0] = (byte)(tpdu.Count - 1);
+            return new byte[] { 3, 0, 0, (byte)(tpdu.Count + 4) }.Concat(tpdu).ToArray();
+        }
+
+        [Fact]
+        public void Rfc1006ClientReconnectsAfterAWrongConfirmAndKeepsItsQueue()
+        {
+            var port = Wait.FreePort();
+            var listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            var client = new RFC1006(port, "127.0.0.1", true, Info("CLIENT", "SERVER", true));
+            client.Send("queued");
+            client.Open();
+            try
+            {
+                using (var first = listener.AcceptTcpClient())
+                {
+                    ReadTpkt(first.GetStream());
+                    var wrong = ConnectionConfirm("OTHER", "CLIENT");
+                    first.GetStream().Write(wrong, 0, wrong.Length);
+                    var second = listener.AcceptTcpClientAsync();
+                    Assert.True(second.Wait(10000));
+                    using (var peer = second.Result)
+                    {
+                        var stream = peer.GetStream();
+                        stream.ReadTimeout = 10000;
+                        ReadTpkt(stream);
+                        var right = ConnectionConfirm("SERVER", "CLIENT");
+                        stream.Write(right, 0, right.Length);
+                        Assert.Equal("queued", Encoding.ASCII.GetString(ReadTpkt(stream).Skip(3).ToArray()));
+                    }
+                }
+            }
+            finally
+            {
+                client.Close();
+                listener.Stop();
             }
         }
 

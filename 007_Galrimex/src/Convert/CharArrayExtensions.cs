@@ -21,16 +21,14 @@ namespace Galrimex.Convert
 
         public static byte[] ToBytesFixedLength(this char[] chars, int length, char padChar, System.Text.Encoding encoding)
         {
-            // The branch compares character count, not encoded byte count, so a multibyte encoding
-            // can still return more than length bytes.
-            if (chars.Length < length)
+            var chars1 = encoding.GetBytes(chars);
+            if (chars1.Length < length)
             {
                 // Convert.ToByte throws OverflowException when padChar is above 255, even if the
                 // array needs no padding check beyond this point.
                 var padByte = System.Convert.ToByte(padChar);
 
                 var outp = new byte[length];
-                var chars1 = encoding.GetBytes(chars);
                 for (var i = 0; i < chars1.Length; i++)
                 {
                     outp[i] = chars1[i];
@@ -41,13 +39,14 @@ namespace Galrimex.Convert
                 }
                 return outp;
             }
-            else if (chars.Length > length)
+            else if (chars1.Length > length)
             {
-                // Only the first length characters are encoded; the rest are dropped.
-                return encoding.GetBytes(chars, 0, length);
+                // Only the first length encoded bytes are kept; the rest are dropped.
+                System.Array.Resize(ref chars1, length);
+                return chars1;
             }
             else
-                return encoding.GetBytes(chars);
+                return chars1;
         }
 
     }
