@@ -46,6 +46,11 @@ namespace Ralsafen.Rendering.Common.Streaming
         private readonly ConcurrentDictionary<uint, SerializableMeshObject> missingMeshData = new ConcurrentDictionary<uint, SerializableMeshObject>();
         private readonly ConcurrentDictionary<uint, SerializableMeshObject> missingTexture = new ConcurrentDictionary<uint, SerializableMeshObject>();
         /// <summary>
+        /// Keyed by mesh object id: objects that changed to a texture the client does not hold yet;
+        /// they get TextureChanged once it has arrived.
+        /// </summary>
+        private readonly ConcurrentDictionary<uint, SerializableMeshObject> textureChanges = new ConcurrentDictionary<uint, SerializableMeshObject>();
+        /// <summary>
         /// Keyed by mesh id, holding when the request went out, so several objects sharing one mesh
         /// cause a single request.
         /// </summary>
@@ -149,13 +154,18 @@ namespace Ralsafen.Rendering.Common.Streaming
             webSocket.Send(data);
       }
 
+      /// <summary>
+      /// The request is recorded before it goes out, and sent once until the texture arrives.
+      /// </summary>
       private void RequestTexture(int id)
       {
+            if (!requestedTextures.TryAdd(id, DateTime.Now)) return;
             SendMessage(3, new RequestMessage { Type = RequestTypes.Texture, Id = Convert.ToUInt32(id) });
         }
 
         private void RequestMeshData(uint id)
         {
+            if (!requestedMeshData.TryAdd(id, DateTime.Now)) return;
             SendMessage(3, new RequestMessage { Type = RequestTypes.SingleMesh, Id = id });
         }
 
@@ -223,7 +233,17 @@ namespace Ralsafen.Rendering.Common.Streaming
                 if (mo.TextureId != update.TextureId)
                 {
                     mo.TextureId = update.TextureId;
-                    meshObjectObserver.TextureChanged(mo);
+                    // A texture the client does not hold is fetched first; HandleTexture raises
+                    // TextureChanged once it has arrived.
+                    if (mo.TextureId >= 0 && textureManager.GetTexture(mo.TextureId) == null)
+                    {
+                        textureChanges[mo.Id] = mo;
+                        RequestTexture(mo.TextureId);
+                    }
+                    else
+                    {
+                        meshObjectObserver.TextureChanged(mo);
+                    }
                 }
                 if (mo.ColorArgb != update.ColorArgb)
                 {
@@ -250,8 +270,9 @@ namespace Ralsafen.Rendering.Common.Streaming
                         mo.MeshData = mesh;
                         meshObjectObserver.GeometryChanged(mo);
                     }
-                    else if (!requestedMeshData.ContainsKey(update.MeshId))
+                    else
                     {
+                        missingMeshData[mo.Id] = mo;
                         RequestMeshData(update.MeshId);
                     }
                 }
@@ -312,8 +333,17 @@ namespace Ralsafen.Rendering.Common.Streaming
                missingTexture.TryRemove(mo.Id, out SerializableMeshObject _);
                // An object still waiting for its mesh is added later by HandleMeshData instead.
                if (!missingMeshData.ContainsKey(mo.Id)) {
+                  // An object that found its mesh held waited for the texture alone, without
+                  // MeshData.
+                  mo.MeshData = meshes[mo.MeshId];
                   pendingAdds.Add(mo);
                }
+            }
+
+            foreach (var mo in textureChanges.Values.Where(mo => mo.TextureId == msg.Id).ToList())
+            {
+                textureChanges.TryRemove(mo.Id, out SerializableMeshObject _);
+                meshObjectObserver.TextureChanged(mo);
             }
         }
 
@@ -352,6 +382,7 @@ namespace Ralsafen.Rendering.Common.Streaming
 
                 foreach (var mo in needsUpdate)
                 {
+                    missingMeshData.TryRemove(mo.Id, out SerializableMeshObject _);
                     mo.MeshData = mesh;
                     meshObjectObserver.GeometryChanged(mo);
                 }
@@ -371,32 +402,29 @@ namespace Ralsafen.Rendering.Common.Streaming
 
             // The object is recorded as missing even when its mesh was already requested for
             // another object; only the network request is de-duplicated.
-            if (!meshes.ContainsKey(msg.MeshId))
+            var meshMissing = !meshes.ContainsKey(msg.MeshId);
+            if (meshMissing)
             {
                 hasMissingData = true;
                 missingMeshData[msg.Id] = msg;
-                if (!requestedMeshData.ContainsKey(msg.MeshId))
-                {
-                    requestedMeshData[msg.MeshId] = DateTime.Now;
-                    RequestMeshData(msg.MeshId);
-                }
             }
 
             // A negative TextureId means the object has no texture to wait for.
+            var textureMissing = false;
             if (msg.TextureId >= 0)
             {
                var tex = textureManager.GetTexture(msg.TextureId);
                 if (tex == null)
                 {
-                    hasMissingData = true;
+                    hasMissingData = textureMissing = true;
                     missingTexture[msg.Id] = msg;
-                    if (!requestedTextures.ContainsKey(msg.TextureId))
-                    {
-                        requestedTextures[msg.TextureId] = DateTime.Now;
-                        RequestTexture(msg.TextureId);
-                    }
                 }
             }
+
+            // The requests go out once all that is missing is recorded, since an answer can
+            // arrive before Send returns.
+            if (meshMissing) RequestMeshData(msg.MeshId);
+            if (textureMissing) RequestTexture(msg.TextureId);
 
             if (!hasMissingData)
             {
@@ -424,6 +452,7 @@ namespace Ralsafen.Rendering.Common.Streaming
                         // Remove mesh data if waiting for to avoid creating a new mesh object later on
                         missingMeshData.TryRemove(msg.Id, out SerializableMeshObject _);
                         missingTexture.TryRemove(msg.Id, out SerializableMeshObject _);
+                        textureChanges.TryRemove(msg.Id, out SerializableMeshObject _);
                     }
                     break;
                 case NotificationTypes.FloorRemoved:
@@ -446,8 +475,9 @@ namespace Ralsafen.Rendering.Common.Streaming
                     break;
                 case NotificationTypes.SceneCleared:
                     // Swapping in new collections drops queued work without racing the update
-                    // loop's TryTake. requestedMeshData, meshes, floors and texts are kept, so
-                    // later objects reuse cached meshes.
+                    // loop's TryTake. requestedMeshData and meshes are kept, so later objects
+                    // reuse cached meshes; floors and texts go with the observers' scene, so the
+                    // same ids are added again afterwards.
                     pendingRemoves = new ConcurrentBag<SerializableMeshObject>();
                     pendingAdds = new ConcurrentBag<SerializableMeshObject>();
                     pendingRemoves = new ConcurrentBag<SerializableMeshObject>();
@@ -455,7 +485,11 @@ namespace Ralsafen.Rendering.Common.Streaming
                     pendingTransforms = new ConcurrentQueue<TransformMessage>();
                     missingMeshData.Clear();
                     missingTexture.Clear();
+                    textureChanges.Clear();
                     meshObjects.Clear();
+                    floors.Clear();
+                    texts.Clear();
+                    textsWithLine.Clear();
 
                     meshObjectObserver.SceneCleared();
                     floorObserver.SceneCleared();

@@ -350,6 +350,14 @@ namespace Ralsafen.Rendering.Common.Streaming
                 var msg = Serialization.ToSerializable(text);
                 if (!Send((int) MessageIds.AddText, msg, receiver)) return;
             }
+
+            //Send all texts with a line
+            foreach (var text in textProvider.ObjectsWithLine.Values)
+            {
+                if (!clientInfo.Shows(text.SceneLayer)) continue;
+                var msg = Serialization.ToSerializable(text);
+                if (!Send((int) MessageIds.AddTextWithLine, msg, receiver)) return;
+            }
         }
 
         private void HandleSingleMeshRequest(RequestMessage msg, string receiver)
