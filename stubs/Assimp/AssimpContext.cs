@@ -3,6 +3,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Numerics;
 using Assimp.Configs;
 
 namespace Assimp
@@ -43,8 +45,10 @@ namespace Assimp
             return true;
         }
 
-        private static void PostProcess(Mesh mesh, PostProcessSteps steps)
+        private void PostProcess(Mesh mesh, PostProcessSteps steps)
         {
+            if (steps.HasFlag(PostProcessSteps.GenerateSmoothNormals) && !mesh.HasNormals)
+                GenerateSmoothNormals(mesh, configs.TryGetValue("NormalSmoothingAngle", out var config) ? ((NormalSmoothingAngleConfig)config).Value : 175f);
             if (steps.HasFlag(PostProcessSteps.MakeLeftHanded))
             {
                 Mirror(mesh.Vertices);
@@ -66,6 +70,45 @@ namespace Assimp
                 }
             }
         }
+
+        /// <summary>
+        /// Gives each vertex the average of the normals of the faces that meet at its position,
+        /// taking only those within maxAngle degrees of the normal of its own face.
+        /// </summary>
+        private static void GenerateSmoothNormals(Mesh mesh, float maxAngle)
+        {
+            var faceNormals = new List<Vector3>();
+            var ownFace = Enumerable.Repeat(-1, mesh.VertexCount).ToArray();
+            var facesAt = new Dictionary<Vector3, List<int>>();
+            for (var face = 0; face * 3 + 2 < mesh.Indices.Count; face++)
+            {
+                var corners = mesh.Indices.GetRange(face * 3, 3);
+                var a = Position(mesh, corners[0]);
+                var normal = Vector3.Cross(Position(mesh, corners[1]) - a, Position(mesh, corners[2]) - a);
+                faceNormals.Add(normal == Vector3.Zero ? normal : Vector3.Normalize(normal));
+                foreach (var corner in corners)
+                {
+                    if (ownFace[corner] < 0) ownFace[corner] = face;
+                    if (!facesAt.TryGetValue(Position(mesh, corner), out var faces))
+                        facesAt[Position(mesh, corner)] = faces = new List<int>();
+                    faces.Add(face);
+                }
+            }
+            var minCos = (float)Math.Cos(maxAngle * Math.PI / 180);
+            for (var vertex = 0; vertex < mesh.VertexCount; vertex++)
+            {
+                var sum = Vector3.Zero;
+                if (ownFace[vertex] >= 0)
+                    foreach (var face in facesAt[Position(mesh, vertex)])
+                        if (Vector3.Dot(faceNormals[face], faceNormals[ownFace[vertex]]) >= minCos)
+                            sum += faceNormals[face];
+                var n = sum == Vector3.Zero ? sum : Vector3.Normalize(sum);
+                mesh.Normals.Add(new Vector3D(n.X, n.Y, n.Z));
+            }
+        }
+
+        private static Vector3 Position(Mesh mesh, int vertex) =>
+            new Vector3(mesh.Vertices[vertex].X, mesh.Vertices[vertex].Y, mesh.Vertices[vertex].Z);
 
         private static void Mirror(List<Vector3D> vectors)
         {

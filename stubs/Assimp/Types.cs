@@ -126,8 +126,8 @@ namespace Assimp
 
     /// <summary>
     /// The steps this stand-in carries out: polygons are always triangulated, and the left-handed
-    /// conversion mirrors Z, negates V and reverses the winding. The others are accepted and do
-    /// nothing here.
+    /// conversion mirrors Z, negates V and reverses the winding, and a mesh without normals gets
+    /// smoothed ones. The others are accepted and do nothing here.
     /// </summary>
     [Flags]
     public enum PostProcessSteps
@@ -137,13 +137,14 @@ namespace Assimp
         MakeLeftHanded = 2,
         FlipUVs = 4,
         FlipWindingOrder = 8,
+        GenerateSmoothNormals = 16,
         FindInstances = 1048576,
         OptimizeMeshes = 2097152,
     }
 
     public static class PostProcessPreset
     {
-        public const PostProcessSteps TargetRealTimeFast = PostProcessSteps.Triangulate;
+        public const PostProcessSteps TargetRealTimeFast = PostProcessSteps.Triangulate | PostProcessSteps.GenerateSmoothNormals;
         public const PostProcessSteps ConvertToLeftHanded = PostProcessSteps.MakeLeftHanded | PostProcessSteps.FlipUVs | PostProcessSteps.FlipWindingOrder;
     }
 }

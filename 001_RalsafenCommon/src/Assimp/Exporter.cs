@@ -167,7 +167,7 @@ namespace Ralsafen.Common.Assimp
                     texturesInExportScene[keyVal.Key] = texture;
                 }
 
-                Dictionary<IMeshData, Dictionary<int, Mesh>> meshes = new Dictionary<IMeshData, Dictionary<int, Mesh>>();
+                Dictionary<IMeshData, Dictionary<(int, int), Mesh>> meshes = new Dictionary<IMeshData, Dictionary<(int, int), Mesh>>();
                 // Each distinct mesh data object is exported once per colour or texture variant,
                 // not once per object.
                 List<IMeshData> meshDatas =
@@ -179,10 +179,10 @@ namespace Ralsafen.Common.Assimp
                     List<IMeshObject> noTextureObjects = meshObjects.Where(m => m.MeshData == meshData && m.TextureId < 0)
                         .GroupBy(m => m.ColorArgb)
                         .Select(group => group.First()).ToList();
-                    // Textured objects are collapsed per texture id. Their mesh is still stored
-                    // under the object's ColorArgb key in the meshes map.
+                    // Textured objects that share geometry, texture and colour share one material
+                    // and one mesh.
                     List<IMeshObject> textureObjects = meshObjects.Where(m => m.MeshData == meshData && !(m.TextureId < 0))
-                        .GroupBy(m => m.TextureId)
+                        .GroupBy(MeshKey)
                         .Select(group => group.First()).ToList();
                     foreach (IMeshObject meshObject in noTextureObjects)
                     {
@@ -218,9 +218,9 @@ namespace Ralsafen.Common.Assimp
                 foreach (IMeshObject meshObject in meshObjects)
                 {
                     Node meshObjectNode = new Node($"Node{meshObject.Id}");
-                    // This lookup relies on CreateAssimpMesh having stored a mesh for this exact
-                    // MeshData and ColorArgb pair.
-                    Mesh mesh = meshes[meshObject.MeshData][meshObject.ColorArgb];
+                    // CreateAssimpMesh stored a mesh for each MeshData and each colour and texture
+                    // pair of the objects using it.
+                    Mesh mesh = meshes[meshObject.MeshData][MeshKey(meshObject)];
                     int meshId = scene.Meshes.IndexOf(mesh);
                     meshObjectNode.MeshIndices.Add(meshId);
                     // This uses the same Z mirroring as the vertices, so each node's placement
@@ -326,12 +326,19 @@ namespace Ralsafen.Common.Assimp
         }
 
         /// <summary>
+        /// The colour and texture an object's mesh is made for; every untextured object has
+        /// texture -1.
+        /// </summary>
+        private static (int, int) MeshKey(IMeshObject meshObject) =>
+            (meshObject.ColorArgb, meshObject.TextureId < 0 ? -1 : meshObject.TextureId);
+
+        /// <summary>
         /// Builds one mesh for a given geometry and material, appends it to scene.Meshes, and
-        /// records it in meshes under md and the object's ColorArgb. The material must already be
-        /// in scene.Materials, or its index is -1.
+        /// records it in meshes under md and the object's colour and texture. The material must
+        /// already be in scene.Materials, or its index is -1.
         /// </summary>
         private static void CreateAssimpMesh(String name, Scene scene, Material material, IMeshData md,
-            Dictionary<IMeshData, Dictionary<int, Mesh>> meshes, IMeshObject meshObject)
+            Dictionary<IMeshData, Dictionary<(int, int), Mesh>> meshes, IMeshObject meshObject)
         {
             Mesh mesh = new Mesh(name, PrimitiveType.Triangle);
 
@@ -370,9 +377,9 @@ namespace Ralsafen.Common.Assimp
 
             if (!meshes.ContainsKey(md))
             {
-                meshes[md] = new Dictionary<int, Mesh>();
+                meshes[md] = new Dictionary<(int, int), Mesh>();
             }
-            meshes[md][meshObject.ColorArgb] = mesh;
+            meshes[md][MeshKey(meshObject)] = mesh;
             scene.Meshes.Add(mesh);
         }
     }
