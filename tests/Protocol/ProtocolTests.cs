@@ -262,9 +262,8 @@ namespace Tests.Protocol
                     ReadTpkt(first.GetStream());
                     var wrong = ConnectionConfirm("OTHER", "CLIENT");
                     first.GetStream().Write(wrong, 0, wrong.Length);
-                    var second = listener.AcceptTcpClientAsync();
-                    Assert.True(second.Wait(10000));
-                    using (var peer = second.Result)
+                    Assert.True(Wait.Until(listener.Pending));
+                    using (var peer = listener.AcceptTcpClient())
                     {
                         var stream = peer.GetStream();
                         stream.ReadTimeout = 10000;
