@@ -177,7 +177,7 @@ namespace Ralsafen.Common.Assimp
                     // Untextured objects that share geometry and colour share one material and one
                     // mesh.
                     List<IMeshObject> noTextureObjects = meshObjects.Where(m => m.MeshData == meshData && m.TextureId < 0)
-                        .GroupBy(m => m.ColorArgb)
+                        .GroupBy(MeshKey)
                         .Select(group => group.First()).ToList();
                     // Textured objects that share geometry, texture and colour share one material
                     // and one mesh.

@@ -155,6 +155,11 @@ namespace Ralsafen.Rendering.Common.Streaming
       }
 
       /// <summary>
+      /// A negative texture id means the object has no texture to wait for.
+      /// </summary>
+      private bool TextureMissing(int id) => id >= 0 && textureManager.GetTexture(id) == null;
+
+      /// <summary>
       /// The request is recorded before it goes out, and sent once until the texture arrives.
       /// </summary>
       private void RequestTexture(int id)
@@ -235,7 +240,7 @@ namespace Ralsafen.Rendering.Common.Streaming
                     mo.TextureId = update.TextureId;
                     // A texture the client does not hold is fetched first; HandleTexture raises
                     // TextureChanged once it has arrived.
-                    if (mo.TextureId >= 0 && textureManager.GetTexture(mo.TextureId) == null)
+                    if (TextureMissing(mo.TextureId))
                     {
                         textureChanges[mo.Id] = mo;
                         RequestTexture(mo.TextureId);
@@ -398,35 +403,23 @@ namespace Ralsafen.Rendering.Common.Streaming
             // Stored before the checks, so updates and transforms can find the object even while
             // it is held back.
             meshObjects[msg.Id] = msg;
-            var hasMissingData = false;
 
             // The object is recorded as missing even when its mesh was already requested for
             // another object; only the network request is de-duplicated.
             var meshMissing = !meshes.ContainsKey(msg.MeshId);
             if (meshMissing)
-            {
-                hasMissingData = true;
                 missingMeshData[msg.Id] = msg;
-            }
 
-            // A negative TextureId means the object has no texture to wait for.
-            var textureMissing = false;
-            if (msg.TextureId >= 0)
-            {
-               var tex = textureManager.GetTexture(msg.TextureId);
-                if (tex == null)
-                {
-                    hasMissingData = textureMissing = true;
-                    missingTexture[msg.Id] = msg;
-                }
-            }
+            var textureMissing = TextureMissing(msg.TextureId);
+            if (textureMissing)
+                missingTexture[msg.Id] = msg;
 
             // The requests go out once all that is missing is recorded, since an answer can
             // arrive before Send returns.
             if (meshMissing) RequestMeshData(msg.MeshId);
             if (textureMissing) RequestTexture(msg.TextureId);
 
-            if (!hasMissingData)
+            if (!meshMissing && !textureMissing)
             {
                 // This runs only when the mesh is present, so the indexer cannot throw here.
                 msg.MeshData = meshes[msg.MeshId];
