@@ -89,16 +89,19 @@ namespace Galrimex.Communication.Protocol
             {
                 Disconnect(true);
                 NotifyDiagnostic("(port = " + this.port + "): TSAP is illigal: Local TSAP = " + Converting.Bytes2String(localtsap) + " and Remote TSAP = " + Converting.Bytes2String(remotetsap) + " - expecting Local TSAP to be " + rfc1006info.LocalTSAP);
+                return null;
             }
             if (!Compare(remotetsap, Hex2Bytes(rfc1006info.RemoteTSAP) ))
             {
                 Disconnect(true);
                 NotifyDiagnostic("(port = " + this.port + "): TSAP is illigal: Local TSAP = " + Converting.Bytes2String(localtsap) + " and Remote TSAP = " + Converting.Bytes2String(remotetsap) + " - expecting Remote TSAP to be " + rfc1006info.RemoteTSAP);
+                return null;
             }
             if (connectionid != rfc1006info.ConnectionID)
             {
                 Disconnect(true);
                 NotifyDiagnostic("(port = " + this.port + "): ConnectionId do not match: " + connectionid + " != " + rfc1006info.ConnectionID  );
+                return null;
             }
         
             args.LocalTSAP = localtsap;
@@ -239,6 +242,7 @@ namespace Galrimex.Communication.Protocol
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public override void ConnectionEstablished()
 		{
+			listOfSplits.Clear();
 			waitingforheader = true;
 			Read(RFC1006TPKTHEADER);
 		}
@@ -285,6 +289,7 @@ namespace Galrimex.Communication.Protocol
 					if(waitforConnectionConfirm)
 					{
 						arg = ValidateConnectionConfirmed(data,length);
+						if (arg == null) return;
 						waitforConnectionConfirm = false;
 						if (rfc1006info.SignOfLife)
 						{
@@ -308,6 +313,7 @@ namespace Galrimex.Communication.Protocol
 					{
 						Disconnect(true);
 						NotifyDiagnostic("(port = " + this.port + "): Got Connection Request unexpected (" + Converting.PrintBytesAsHex(data, 8) + ".....)");
+						return;
 					}
 
 					arg = ValidateConnectionRequest(data,length);
@@ -349,7 +355,9 @@ namespace Galrimex.Communication.Protocol
 					{
 						NotifySignOfLife(new ConnectionArgs());
 						waitingforheader = true;
-						SendSignOfLife();
+						// Only a side without its own sign of life answers, so two sides that both
+						// send one do not echo each other's back and forth.
+						if (!rfc1006info.SignOfLife) SendSignOfLife();
 						Read(RFC1006TPKTHEADER);				
 						return;
 					}
@@ -565,7 +573,7 @@ namespace Galrimex.Communication.Protocol
 
                 if (divisions.Length == 1)
                 {
-                    Write(encode(byData,true));
+                    if (!Write(encode(byData,true))) return false;
                 }
                 else 
                 {
@@ -583,7 +591,10 @@ namespace Galrimex.Communication.Protocol
                         if (i == divisions.Length - 1)
                         {
                             if (!Write(encode(chunckdata,true)))
+                            {
                                 NotifyDiagnostic("(id = " + this.id + "): RFC1006 - Splitting and Sending data failed");
+                                return false;
+                            }
                         }
                         else
                         {
@@ -591,6 +602,7 @@ namespace Galrimex.Communication.Protocol
                             {
                                 Disconnect(true);
                                 NotifyDiagnostic("(port = " + this.port + "): RFC1006 - Splitting and Sending data failed"); 
+                                return false;
                             }
                             Thread.Sleep(10);
                         }
@@ -670,7 +682,7 @@ namespace Galrimex.Communication.Protocol
 		{
 
 			int n = data.Length / (rfc1006info.MaxTPDUBytes - RFC1006DATAHEADER);
-			if ((data.Length % (rfc1006info.MaxTPDUBytes - RFC1006DATAHEADER)) != 0)
+			if ((data.Length % (rfc1006info.MaxTPDUBytes - RFC1006DATAHEADER)) != 0 || n == 0)
 				n++;
 
 			int [] result = new int[n];

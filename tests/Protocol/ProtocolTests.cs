@@ -236,9 +236,9 @@ namespace Tests.Protocol
             return tpdu;
         }
 
-        private static byte[] ConnectionConfirm(string calledTsap, string callingTsap)
+        private static byte[] ConnectionConfirm(string calledTsap, string callingTsap, byte code = 0xD0)
         {
-            var tpdu = new List<byte> { 0, 0xD0, 0, 0, 0, 5, 0, 0xC0, 1, 10, 0xC1, (byte)calledTsap.Length };
+            var tpdu = new List<byte> { 0, code, 0, 0, 0, 5, 0, 0xC0, 1, 10, 0xC1, (byte)calledTsap.Length };
             tpdu.AddRange(Encoding.ASCII.GetBytes(calledTsap));
             tpdu.AddRange(new[] { (byte)0xC2, (byte)callingTsap.Length });
             tpdu.AddRange(Encoding.ASCII.GetBytes(callingTsap));
@@ -253,6 +253,8 @@ namespace Tests.Protocol
             var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             var client = new RFC1006(port, "127.0.0.1", true, Info("CLIENT", "SERVER", true));
+            var confirmedTsaps = new ConcurrentQueue<string>();
+            client.ConnectionConfirmed += args => confirmedTsaps.Enqueue(Encoding.ASCII.GetString(args.RemoteTSAP));
             client.Send("queued");
             client.Open();
             try
@@ -271,6 +273,8 @@ namespace Tests.Protocol
                         var right = ConnectionConfirm("SERVER", "CLIENT");
                         stream.Write(right, 0, right.Length);
                         Assert.Equal("queued", Encoding.ASCII.GetString(ReadTpkt(stream).Skip(3).ToArray()));
+                        Assert.True(Wait.Until(() => confirmedTsaps.Any()));
+                        Assert.Equal(new[] { "SERVER" }, confirmedTsaps);
                     }
                 }
             }
@@ -278,6 +282,84 @@ namespace Tests.Protocol
             {
                 client.Close();
                 listener.Stop();
+            }
+        }
+
+        /// <summary>
+        /// A raw 127.0.0.1 peer that has sent its connection request to an RFC1006 server and read
+        /// the confirm.
+        /// </summary>
+        private static TcpClient RequestedPeer(int port)
+        {
+            var peer = new TcpClient("127.0.0.1", port);
+            var request = ConnectionConfirm("CLIENT", "SERVER", 0xE0);
+            peer.GetStream().Write(request, 0, request.Length);
+            peer.GetStream().ReadTimeout = 10000;
+            ReadTpkt(peer.GetStream());
+            return peer;
+        }
+
+        private static byte[] DataTpdu(string text, bool last) =>
+            new byte[] { 3, 0, 0, (byte)(text.Length + 7), 2, 0xF0, (byte)(last ? 0x80 : 0) }.Concat(Encoding.ASCII.GetBytes(text)).ToArray();
+
+        [Fact]
+        public void Rfc1006ServerDropsAPartOfAMessageFromALostConnectionAndStopsSendingOnALostOne()
+        {
+            var port = Wait.FreePort();
+            var server = new RFC1006(port, false, Info("SERVER", "CLIENT", false));
+            var atServer = Messages(server);
+            server.Open();
+            try
+            {
+                Assert.True(Wait.Until(() => { try { using (RequestedPeer(port)) return true; } catch (SocketException) { return false; } }));
+                using (var first = RequestedPeer(port))
+                {
+                    var part = DataTpdu("stale", false);
+                    first.GetStream().Write(part, 0, part.Length);
+                }
+                using (var second = RequestedPeer(port))
+                {
+                    var whole = DataTpdu("fresh", true);
+                    second.GetStream().Write(whole, 0, whole.Length);
+                    Assert.True(Wait.Until(() => atServer.Count == 1));
+                    Assert.Equal("fresh", atServer.Single());
+
+                    var sending = System.Threading.Tasks.Task.Run(() => server.Send(new string('x', 100 * 1024)));
+                    ReadTpkt(second.GetStream());
+                    second.Close();
+                    Assert.False(sending.Result);
+                }
+            }
+            finally
+            {
+                server.Close();
+            }
+        }
+
+        [Fact]
+        public void Rfc1006SidesThatBothSendSignsOfLifeDoNotEchoThem()
+        {
+            var port = Wait.FreePort();
+            var serverInfo = Info("SERVER", "CLIENT", false);
+            var clientInfo = Info("CLIENT", "SERVER", true);
+            serverInfo.SignOfLife = clientInfo.SignOfLife = true;
+            serverInfo.SignOfLifeInterval = clientInfo.SignOfLifeInterval = 200;
+            var server = new RFC1006(port, false, serverInfo);
+            var client = new RFC1006(port, "127.0.0.1", false, clientInfo);
+            var signs = 0;
+            server.SignOfLife += args => Interlocked.Increment(ref signs);
+            server.Open();
+            client.Open();
+            try
+            {
+                Assert.True(Wait.Until(() => signs > 0));
+                Thread.Sleep(1000);
+                Assert.InRange(signs, 1, 20);
+            }
+            finally
+            {
+                client.Close();
+                server.Close();
             }
         }
 
