@@ -32,6 +32,8 @@ namespace Tests.Galrimex
             Assert.False(Strings.IPvalid("256.0.0.1"));
             Assert.Equal("a-bc", Strings.TrimStringRemoveAllChars("a-b-c", new[] { '-' }, 2));
             Assert.Equal("12", Strings.TrimStringRemoveTail("1200", '0'));
+            Assert.True(new Strings().IsStringFloat("-1.25"));
+            Assert.False(new Strings().IsStringFloat("1,"));
         }
 
         [Fact]
@@ -134,6 +136,7 @@ namespace Tests.Galrimex
             var info = AssemblyInfoExtractor.GetFromAssembly(Assembly.GetExecutingAssembly());
             Assert.Equal("Tests", info.Title);
             Assert.Equal("1.0.0.0", info.AssemblyVersion);
+            Assert.Equal("Tests", AssemblyUtility.AssemblyInfo.Title);
         }
 
         [Fact]

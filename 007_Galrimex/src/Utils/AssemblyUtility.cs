@@ -1,18 +1,18 @@
 #region Using Directives
 using System.Reflection;
+using System.Runtime.CompilerServices;
 #endregion
 
 namespace Galrimex.Utils
 {
     public static class AssemblyUtility
     {
-        private static readonly AssemblyInfo _assemblyInfo;
+        private static AssemblyInfo _assemblyInfo;
 
         /// <summary>
-        /// Runs once during type initialisation, so the calling assembly is whatever first touched
-        /// this class.
+        /// Read once, on first use, so the calling assembly is whatever first read this property.
         /// </summary>
-        public static readonly AssemblyInfo AssemblyInfo = _assemblyInfo ?? (_assemblyInfo = GetCallingAssemblyAssemblyInfo());
+        public static AssemblyInfo AssemblyInfo { [MethodImpl(MethodImplOptions.NoInlining)] get => _assemblyInfo ?? (_assemblyInfo = GetAssemblyInfo(Assembly.GetCallingAssembly())); }
 
         /// <summary>
         /// GetCallingAssembly reports the caller of this method, which can shift if the call is

@@ -222,12 +222,12 @@ namespace Galrimex.Utils
       }
 
       if (StrContains(str, ','))     {
-        if (str.Substring(str.IndexOf(",") + 1, 1) != "5")
+        if (str.IndexOf(",") == str.Length - 1 || !char.IsDigit(str, str.IndexOf(",") + 1))
           return false;
       }
 
       if (StrContains(str, '.'))     {
-        if (str.Substring(str.IndexOf(".") + 1, 1) != "5")
+        if (str.IndexOf(".") == str.Length - 1 || !char.IsDigit(str, str.IndexOf(".") + 1))
           return false;
       }
       return true;

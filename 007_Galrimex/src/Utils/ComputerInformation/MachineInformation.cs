@@ -28,9 +28,7 @@ namespace Galrimex.Utils.ComputerInformation
       var ip = Dns.GetHostEntry(Dns.GetHostName()).AddressList
         .First(f => f.AddressFamily == AddressFamily.InterNetwork).ToString();
       var userName = Environment.UserName;
-      // The C# literal "\\\\" puts two backslash characters between the computer name and the user
-      // name.
-      var usernameString = computerName + "\\\\" + userName;
+      var usernameString = computerName + "\\" + userName;
 
 
       return usernameString;
@@ -47,7 +45,7 @@ namespace Galrimex.Utils.ComputerInformation
       var ip = Dns.GetHostEntry(Dns.GetHostName()).AddressList
         .First(f => f.AddressFamily == AddressFamily.InterNetwork).ToString();
       var userName = Environment.UserName;
-      var usernameString = computerName + "\\\\" + userName + "  [" + ip +  "]";
+      var usernameString = computerName + "\\" + userName + "  [" + ip +  "]";
 
 
       return usernameString;

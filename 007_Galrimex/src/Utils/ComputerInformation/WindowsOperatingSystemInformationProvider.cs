@@ -36,7 +36,7 @@ namespace Galrimex.Utils.ComputerInformation
         }
         else
         {
-          isAdmin = IsAdministratorNoCache(current.Name);
+          isAdmin = IsAdministratorNoCache(current.Name.Substring(current.Name.LastIndexOf('\\') + 1));
         }
       }
       return isAdmin;

@@ -39,10 +39,10 @@ namespace Galrimex.Utils.IO
       }
 
       foreach (var subDir in System.IO.Directory.EnumerateDirectories(directory)) {
-        // The subfolder is emptied first because Directory.Delete without recursion fails on a
-        // non-empty folder.
-        Empty(subDir);
         try {
+          // The subfolder is emptied first because Directory.Delete without recursion fails on a
+          // non-empty folder.
+          Empty(subDir);
           System.IO.Directory.Delete(subDir);
         } catch (Exception e) {
           InvokeOnError(e);
