@@ -1,5 +1,6 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Collections.Immutable;
 using Ralsafen.Rendering.Interfaces;
 using Ralsafen.Rendering.Interfaces.Floor;
 
@@ -12,7 +13,7 @@ namespace Ralsafen.Rendering.Common
     public class FloorProvider : IFloorProvider, IFloorObserver
     {
         private readonly ConcurrentDictionary<uint, IFloor> objects = new ConcurrentDictionary<uint, IFloor>();
-        private readonly HashSet<IFloorObserver> observers = new HashSet<IFloorObserver>();
+        private ImmutableHashSet<IFloorObserver> observers = ImmutableHashSet<IFloorObserver>.Empty;
 
         private uint nextId;
         public uint NextId => ++nextId;
@@ -23,9 +24,9 @@ namespace Ralsafen.Rendering.Common
 
         public void Subscribe(IFloorObserver observer)
         {
-            // A HashSet ignores a second subscription of the same observer, but the replay below
+            // The set ignores a second subscription of the same observer, but the replay below
             // still runs again.
-            observers.Add(observer);
+            ImmutableInterlocked.Update(ref observers, set => set.Add(observer));
 
             // Replays existing floors so a late subscriber catches up with floors it missed.
             foreach (var floor in objects.Values)
@@ -34,7 +35,7 @@ namespace Ralsafen.Rendering.Common
 
         public void Unsubscribe(IFloorObserver observer)
         {
-            observers.Remove(observer);
+            ImmutableInterlocked.Update(ref observers, set => set.Remove(observer));
         }
 
         #endregion

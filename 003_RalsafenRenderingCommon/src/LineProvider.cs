@@ -1,5 +1,6 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Collections.Immutable;
 using Ralsafen.Rendering.Interfaces.Lines;
 
 namespace Ralsafen.Rendering.Common
@@ -17,7 +18,7 @@ namespace Ralsafen.Rendering.Common
         private readonly ConcurrentDictionary<uint, IPolyLine> polyLines = new ConcurrentDictionary<uint, IPolyLine>();
         private readonly ConcurrentDictionary<uint, ILineList> multiLines = new ConcurrentDictionary<uint, ILineList>();
         private readonly ConcurrentDictionary<uint, IMultiPolyLineList> multiPolyLines = new ConcurrentDictionary<uint, IMultiPolyLineList>();
-        private readonly HashSet<ILineObserver> observers = new HashSet<ILineObserver>();
+        private ImmutableHashSet<ILineObserver> observers = ImmutableHashSet<ILineObserver>.Empty;
 
         #region ILineProvider
 
@@ -35,7 +36,7 @@ namespace Ralsafen.Rendering.Common
         /// </summary>
         public void Subscribe(ILineObserver observer)
         {
-            observers.Add(observer);
+            ImmutableInterlocked.Update(ref observers, set => set.Add(observer));
 
             foreach (var line in lines.Values)
                 observer.Added(line);
@@ -52,7 +53,7 @@ namespace Ralsafen.Rendering.Common
 
         public void Unsubscribe(ILineObserver observer)
         {
-            observers.Remove(observer);
+            ImmutableInterlocked.Update(ref observers, set => set.Remove(observer));
         }
 
         #endregion ILineProvider

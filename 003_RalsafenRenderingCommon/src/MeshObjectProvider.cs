@@ -1,5 +1,6 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Collections.Immutable;
 using Ralsafen.Rendering.Interfaces.Mesh;
 
 namespace Ralsafen.Rendering.Common
@@ -11,7 +12,7 @@ namespace Ralsafen.Rendering.Common
     public class MeshObjectProvider : IMeshObjectProvider, IMeshObjectObserver
     {
         private readonly ConcurrentDictionary<uint, IMeshObject> meshObjects = new ConcurrentDictionary<uint, IMeshObject>();
-        private readonly HashSet<IMeshObjectObserver> observers = new HashSet<IMeshObjectObserver>();
+        private ImmutableHashSet<IMeshObjectObserver> observers = ImmutableHashSet<IMeshObjectObserver>.Empty;
 
         private uint nextId;
         public IReadOnlyDictionary<uint, IMeshObject> Objects => meshObjects;
@@ -31,7 +32,7 @@ namespace Ralsafen.Rendering.Common
 
         public void Subscribe(IMeshObjectObserver observer)
         {
-            observers.Add(observer);
+            ImmutableInterlocked.Update(ref observers, set => set.Add(observer));
 
             foreach (var meshObject in meshObjects.Values)
                 observer.Added(meshObject);
@@ -39,7 +40,7 @@ namespace Ralsafen.Rendering.Common
 
         public void Unsubscribe(IMeshObjectObserver observer)
         {
-            observers.Remove(observer);
+            ImmutableInterlocked.Update(ref observers, set => set.Remove(observer));
         }
         #region IMeshObjectObserver implementation
 
@@ -65,6 +66,9 @@ namespace Ralsafen.Rendering.Common
 
         public void VisibleChanged(IMeshObject meshObject)
         {
+            if (!meshObjects.ContainsKey(meshObject.Id))
+                return;
+
             foreach (var o in observers)
                 o.VisibleChanged(meshObject);
         }

@@ -1,5 +1,6 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Collections.Immutable;
 using Ralsafen.Rendering.Interfaces.Particles;
 
 namespace Ralsafen.Rendering.Common
@@ -11,7 +12,7 @@ namespace Ralsafen.Rendering.Common
     public class ParticleProvider : IParticleProvider, IParticleObserver
     {
         private readonly ConcurrentDictionary<uint, IParticleVisualization> objects = new ConcurrentDictionary<uint, IParticleVisualization>();
-        private readonly HashSet<IParticleObserver> observers = new HashSet<IParticleObserver>();
+        private ImmutableHashSet<IParticleObserver> observers = ImmutableHashSet<IParticleObserver>.Empty;
 
         private uint nextId;
         public uint NextId => ++nextId;
@@ -41,7 +42,7 @@ namespace Ralsafen.Rendering.Common
 
         public void Subscribe(IParticleObserver observer)
         {
-            observers.Add(observer);
+            ImmutableInterlocked.Update(ref observers, set => set.Add(observer));
 
             // Late subscribers receive every stored visualization through Added.
             foreach (var particles in objects.Values)
@@ -50,7 +51,7 @@ namespace Ralsafen.Rendering.Common
 
         public void Unsubscribe(IParticleObserver observer)
         {
-            observers.Remove(observer);
+            ImmutableInterlocked.Update(ref observers, set => set.Remove(observer));
         }
 
         #endregion

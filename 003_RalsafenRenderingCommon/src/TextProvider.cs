@@ -1,5 +1,6 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Collections.Immutable;
 using Ralsafen.Rendering.Interfaces.Text;
 
 namespace Ralsafen.Rendering.Common
@@ -12,7 +13,7 @@ namespace Ralsafen.Rendering.Common
     {
         private readonly ConcurrentDictionary<uint, IText> textItems = new ConcurrentDictionary<uint, IText>();
         private readonly ConcurrentDictionary<uint, ITextWithLine> textItemsWithLine = new ConcurrentDictionary<uint, ITextWithLine>();
-        private readonly HashSet<ITextObserver> observers = new HashSet<ITextObserver>();
+        private ImmutableHashSet<ITextObserver> observers = ImmutableHashSet<ITextObserver>.Empty;
 
         #region ITextProvider implementation
 
@@ -21,7 +22,7 @@ namespace Ralsafen.Rendering.Common
 
         public void Subscribe(ITextObserver observer)
         {
-            observers.Add(observer);
+            ImmutableInterlocked.Update(ref observers, set => set.Add(observer));
 
             // Plain texts are replayed before texts with a line.
             foreach (var item in textItems.Values)
@@ -33,7 +34,7 @@ namespace Ralsafen.Rendering.Common
 
         public void Unsubscribe(ITextObserver observer)
         {
-            observers.Remove(observer);
+            ImmutableInterlocked.Update(ref observers, set => set.Remove(observer));
         }
 
         #endregion ITextProvider

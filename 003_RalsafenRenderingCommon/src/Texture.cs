@@ -1,3 +1,4 @@
+using System.Threading;
 using Ralsafen.Rendering.Interfaces.Texture;
 
 namespace Ralsafen.Rendering.Common
@@ -16,7 +17,7 @@ namespace Ralsafen.Rendering.Common
 
             // Ids are unique within the process and start at 1. The array is stored as given, not
             // copied.
-            Id = ++uniqueId;
+            Id = Interlocked.Increment(ref uniqueId);
             Name = name;
             Format = format;
         }

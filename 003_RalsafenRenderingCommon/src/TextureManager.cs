@@ -66,7 +66,9 @@ namespace Ralsafen.Rendering.Common
             {
                 try
                 {
-                    var bitmap = ImageToByteArray(Image.FromFile(filename));
+                    byte[] bitmap;
+                    using (var image = Image.FromFile(filename))
+                        bitmap = ImageToByteArray(image);
                     // For example, "wood.png" gives the format "png".
                     var format = Path.GetExtension(filename).Trim('.');
                     var texture = new Texture(bitmap, filename, format);
@@ -109,14 +111,16 @@ namespace Ralsafen.Rendering.Common
 
                 if (!string.IsNullOrWhiteSpace(resourcePath))
                 {
-                    var stream = assembly.GetManifestResourceStream(resourcePath);
+                    using (var stream = assembly.GetManifestResourceStream(resourcePath))
                     if (stream != null)
                     {
-                        var img = Image.FromStream(stream);
-                        var rImg = ImageToByteArray(img);
-                        var texture = new Texture(rImg, resourcePath, ImageFormatConverter.ToString(img.RawFormat));
-                        textures[texture.Id] = texture;
-                        return texture.Id;
+                        using (var img = Image.FromStream(stream))
+                        {
+                            var rImg = ImageToByteArray(img);
+                            var texture = new Texture(rImg, resourcePath, ImageFormatConverter.ToString(img.RawFormat));
+                            textures[texture.Id] = texture;
+                            return texture.Id;
+                        }
                     }
                 }
             }

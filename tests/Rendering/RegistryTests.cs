@@ -5,6 +5,7 @@ using Ralsafen.Rendering.Common.Meshes;
 using Ralsafen.Rendering.Common.Streaming.Messages;
 using Ralsafen.Rendering.Interfaces.Mesh;
 using Ralsafen.Rendering.Interfaces.Particles;
+using Ralsafen.Rendering.Interfaces.Text;
 using Xunit;
 
 namespace Tests.Rendering
@@ -35,6 +36,16 @@ namespace Tests.Rendering
             public float ParticleSize => 1;
             public int[] Colors => new int[0];
             public IMeshData ParticleMeshData => null;
+        }
+
+        /// <summary>
+        /// A text registry whose Added subscribes another observer to Source while Source is still
+        /// telling its observers.
+        /// </summary>
+        private class SubscribingTexts : TextProvider, ITextObserver
+        {
+            public TextProvider Source;
+            public new void Added(IText item) => Source.Subscribe(new TextProvider());
         }
 
         [Fact]
@@ -107,6 +118,9 @@ namespace Tests.Rendering
             Observers.TextObserver.SceneCleared();
             Assert.Empty(texts.ObjectsWithLine);
             Observers.TextProvider.Unsubscribe(texts);
+            var source = new TextProvider();
+            source.Subscribe(new SubscribingTexts { Source = source });
+            source.Added(text);
 
             var lines = new LineProvider();
             Observers.LineProvider.Subscribe(lines);

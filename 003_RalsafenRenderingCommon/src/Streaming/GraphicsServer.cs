@@ -118,18 +118,16 @@ namespace Ralsafen.Rendering.Common.Streaming
         }
 
         /// <summary>
-        /// Calling Start again while running does nothing, but IsRunning is set on the new thread,
-        /// so two quick calls can each start a loop and add the timer handler twice.
+        /// Calling Start again while running does nothing: IsRunning is set before the loop's
+        /// thread starts.
         /// </summary>
         public void Start()
         {
             if (IsRunning) return;
+            IsRunning = true;
 
             var t = new Thread(() =>
             {
-                // Set inside the thread, so IsRunning may still read false just after Start
-                // returns.
-                IsRunning = true;
                 UpdateLoop();
             })
             { IsBackground = true, Name = "Graphics Streaming Server" };
@@ -599,15 +597,14 @@ namespace Ralsafen.Rendering.Common.Streaming
                         var msg = Serialization.ToSerializable(tp.Key);
                         SendMulticast((int)MessageIds.TextWithLineChange, msg, tp.Key);
                     }
-
-                    // The wait is skipped when an exception is thrown in the pass, so repeated
-                    // failures loop without pausing.
-                    idleEvent.WaitOne(updateInterval);
                 }
                 catch (Exception ex)
                 {
                     Log.Exception(ex);
                 }
+
+                // A pass that failed waits too, so repeated failures do not loop without pausing.
+                idleEvent.WaitOne(updateInterval);
             }
         }
     }
