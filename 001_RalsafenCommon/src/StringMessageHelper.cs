@@ -33,8 +33,8 @@ namespace Ralsafen.Common
         /// </summary>
         public static string ToTimeStr(TimeSpan timeSpan, bool longStr = false)
         {
-            // From 1.9 days onward only whole days are shown and the hours are dropped.
-            if (timeSpan.TotalDays >= 1.9)
+            // From 2 days onward only whole days are shown and the hours are dropped.
+            if (timeSpan.TotalDays >= 2)
                 return $"{Math.Floor(timeSpan.TotalDays):F0} {(longStr ? "days" : "d")}";
             else if (timeSpan.TotalDays > 1)
                 return $"{Math.Floor(timeSpan.TotalDays):F0} {(longStr ? "day" : "d")}, {Math.Floor(timeSpan.TotalHours - 24):F0} {(longStr ? "hours" : "h")}";

@@ -259,9 +259,12 @@ namespace Ralsafen.Common.Assimp
                             // each matrix is split. A shear cannot be represented this way.
                             transform.Decompose(out scl, out rot, out trans);
 
-                            nodeAnimation.PositionKeys.Add(new VectorKey(keyVal.Key, trans));
-                            nodeAnimation.ScalingKeys.Add(new VectorKey(keyVal.Key, scl));
-                            nodeAnimation.RotationKeys.Add(new QuaternionKey(keyVal.Key, rot));
+                            // Key times are in ticks, like the duration below: with a sampling
+                            // interval, time 10 at 25 ticks per second is tick 250.
+                            double ticks = samplingInterval > 0 ? keyVal.Key / samplingInterval : keyVal.Key;
+                            nodeAnimation.PositionKeys.Add(new VectorKey(ticks, trans));
+                            nodeAnimation.ScalingKeys.Add(new VectorKey(ticks, scl));
+                            nodeAnimation.RotationKeys.Add(new QuaternionKey(ticks, rot));
                         }
 
                         // Example: an interval of 0.04 gives 25 ticks per second. If the last key

@@ -211,11 +211,12 @@ namespace Ralsafen.Common.Assimp
             {
                 foreach (var mesh in model.Meshes)
                 {
-                    // Lines and points are skipped and logged. Their vertices are left out, so
-                    // index offsets of later meshes still count only triangle meshes.
+                    // Lines and points are skipped and logged. They hold a null place, so later
+                    // meshes keep their index, and their vertices are left out.
                     if (mesh.PrimitiveType != PrimitiveType.Triangle)
                     {
                         Logging.Logging.Error($"Mesh primitive type not supported: {mesh.PrimitiveType}");
+                        meshes.Add(null);
                         continue;
                     }
 
@@ -255,8 +256,7 @@ namespace Ralsafen.Common.Assimp
                     }
 
                     // The tuple's position in the list must match the mesh's index in
-                    // model.Meshes, because nodes refer to meshes by that index. Skipping a
-                    // non-triangle mesh shifts that match.
+                    // model.Meshes, because nodes refer to meshes by that index.
                     var m = new Tuple<List<Vector3>, List<Vector3>, List<int>, List<Vector2>>(
                         meshVert, meshNorm, mesh.GetIndices().ToList(), texCoords);
                     meshes.Add(m);
@@ -338,6 +338,7 @@ namespace Ralsafen.Common.Assimp
                 {
                     // Throws if the node names a mesh index past the collected list.
                     var original = meshes[meshIndex]; // Sub-mesh of the full model
+                    if (original == null) continue; // a skipped line or point mesh
 
                     // Apply the local transform to the vertices of the sub-mesh
                     Matrix4x4.Decompose(localTransform, out var scale, out var rotation, out var translation);

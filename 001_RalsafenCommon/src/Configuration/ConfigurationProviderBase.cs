@@ -32,8 +32,9 @@ namespace Ralsafen.Common.Configuration {
                 }
             }
             catch (Exception ex) {
-                // A file that exists but cannot be read falls back to a new default, and with
-                // createIfNotFound that default overwrites the file.
+                // A file that exists but cannot be read falls back to a new default, which is not
+                // written over the file.
+                createIfNotFound = false;
                 Logging.Logging.Exception(ex, "Failed to read " + fileName);
             }
 
@@ -73,6 +74,7 @@ namespace Ralsafen.Common.Configuration {
                 }
             }
             catch (Exception ex) {
+                createIfNotFound = false;
                 Logging.Logging.Exception(ex, "Failed to read " + fileName);
             }
 

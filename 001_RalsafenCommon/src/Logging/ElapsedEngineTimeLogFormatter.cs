@@ -14,7 +14,7 @@ namespace Ralsafen.Common.Logging {
 
         public string GetLogTime(ILog log) => string.Format(Format, TimeSpan.FromSeconds(EngineStates.Timing.ElapsedTime));
 
-        public string FormatTimeStamp(DateTime ts) => ts.ToString(Format);
+        public string FormatTimeStamp(DateTime ts) => string.Format(Format, ts);
 
         public string ToString(ILog log) => GetLogTime(log) + log.Message;
     }

@@ -81,11 +81,13 @@ namespace Ralsafen.Common.Logging {
             // Duplicate ids are refused because the map holds one target per id.
             if (_loggerIdToLogTargetMap.ContainsKey(logTarget.LoggerId)) throw new ArgumentException("LoggerId must be unique");
 
-            // Start may be called only once per thread, so _active keeps a second Subscribe from
-            // starting it again.
-            if (!_active) {
-                _active = true;
-                _loggingServiceThread.Start();
+            // Start may be called only once per thread, so _active, checked and set under the
+            // lock, keeps a second Subscribe from starting it again.
+            lock (_logTargetsLock) {
+                if (!_active) {
+                    _active = true;
+                    _loggingServiceThread.Start();
+                }
             }
             _loggerIdToLogTargetMap.TryAdd(logTarget.LoggerId, logTarget);
             _addLogTargets.Enqueue(logTarget);
@@ -111,9 +113,9 @@ namespace Ralsafen.Common.Logging {
             if (_disposed) return;
             _disposed = true;
             _enabled = false;
-            // Waits at most 100 ms; the worker can still be asleep in its 300 ms pause when
-            // targets are disposed below.
-            _loggingServiceThread.Join(100);
+            // Waits for the worker to end its last pass, so targets are disposed below only once
+            // it no longer uses them.
+            if (_loggingServiceThread.IsAlive) _loggingServiceThread.Join();
             var loggers = _loggerIdToLogTargetMap.Values.ToList();
             foreach (var logger in loggers) {
                 logger.Dispose();
@@ -228,10 +230,11 @@ namespace Ralsafen.Common.Logging {
         }
 
         private void Run() {
-            // After Dispose clears _enabled the loop ends and no later entries are sent.
-            _active = _enabled;
+            // The loop ends only at Dispose. While Enabled is off, _Log drops new entries, and the
+            // loop goes on, so entries are sent again once it is back on.
+            _active = true;
 
-            while (_enabled) {
+            while (!_disposed) {
                 Process();
                 Thread.Sleep(ProcessFrequencyInMs);
             }
@@ -375,19 +378,8 @@ namespace Ralsafen.Common.Logging {
                     logTarget.Log(logsToSend);
                 }
                 else {
-                    // Multi-line entries are split here even with splitting off, so replayed
-                    // history can look different from what the original targets received.
-                    var logsToSend = new List<ILog>(storedLogCount);
-                    foreach (var log in _logStorage) {
-                        if (!log.Message.Contains("\n")) {
-                            logsToSend.Add(log);
-                        }
-                        else {
-                            var logMessageParts = log.Message.Split(NEW_LINE_SPLIT_CHARS, StringSplitOptions.None);
-                            logsToSend.AddRange(logMessageParts.Select(part => new LogEntry(log, part)));
-                        }
-                    }
-
+                    // With splitting off, the history is replayed as the other targets received it.
+                    var logsToSend = new List<ILog>(_logStorage);
                     logTarget.Log(logsToSend);
                 }
             }
