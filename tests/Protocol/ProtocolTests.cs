@@ -236,7 +236,7 @@ namespace Tests.Protocol
             return tpdu;
         }
 
-        private static byte[] ConnectionConfirm(string calledTsap, string callingTsap, byte code = 0xD0)
+        private static byte[] ConnectionTpdu(string calledTsap, string callingTsap, byte code = 0xD0)
         {
             var tpdu = new List<byte> { 0, code, 0, 0, 0, 5, 0, 0xC0, 1, 10, 0xC1, (byte)calledTsap.Length };
             tpdu.AddRange(Encoding.ASCII.GetBytes(calledTsap));
@@ -262,7 +262,7 @@ namespace Tests.Protocol
                 using (var first = listener.AcceptTcpClient())
                 {
                     ReadTpkt(first.GetStream());
-                    var wrong = ConnectionConfirm("OTHER", "CLIENT");
+                    var wrong = ConnectionTpdu("OTHER", "CLIENT");
                     first.GetStream().Write(wrong, 0, wrong.Length);
                     Assert.True(Wait.Until(listener.Pending));
                     using (var peer = listener.AcceptTcpClient())
@@ -270,7 +270,7 @@ namespace Tests.Protocol
                         var stream = peer.GetStream();
                         stream.ReadTimeout = 10000;
                         ReadTpkt(stream);
-                        var right = ConnectionConfirm("SERVER", "CLIENT");
+                        var right = ConnectionTpdu("SERVER", "CLIENT");
                         stream.Write(right, 0, right.Length);
                         Assert.Equal("queued", Encoding.ASCII.GetString(ReadTpkt(stream).Skip(3).ToArray()));
                         Assert.True(Wait.Until(() => confirmedTsaps.Any()));
@@ -292,7 +292,7 @@ namespace Tests.Protocol
         private static TcpClient RequestedPeer(int port)
         {
             var peer = new TcpClient("127.0.0.1", port);
-            var request = ConnectionConfirm("CLIENT", "SERVER", 0xE0);
+            var request = ConnectionTpdu("CLIENT", "SERVER", 0xE0);
             peer.GetStream().Write(request, 0, request.Length);
             peer.GetStream().ReadTimeout = 10000;
             ReadTpkt(peer.GetStream());
