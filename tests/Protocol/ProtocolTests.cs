@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Text;
 using Galrimex.Communication.Protocol;
 using Galrimex.Utils;
@@ -303,7 +304,7 @@ namespace Tests.Protocol
             new byte[] { 3, 0, 0, (byte)(text.Length + 7), 2, 0xF0, (byte)(last ? 0x80 : 0) }.Concat(Encoding.ASCII.GetBytes(text)).ToArray();
 
         [Fact]
-        public void Rfc1006ServerDropsAPartOfAMessageFromALostConnectionAndStopsSendingOnALostOne()
+        public async Task Rfc1006ServerDropsAPartOfAMessageFromALostConnectionAndStopsSendingOnALostOne()
         {
             var port = Wait.FreePort();
             var server = new RFC1006(port, false, Info("SERVER", "CLIENT", false));
@@ -324,10 +325,10 @@ namespace Tests.Protocol
                     Assert.True(Wait.Until(() => atServer.Count == 1));
                     Assert.Equal("fresh", atServer.Single());
 
-                    var sending = System.Threading.Tasks.Task.Run(() => server.Send(new string('x', 100 * 1024)));
+                    var sending = Task.Run(() => server.Send(new string('x', 100 * 1024)));
                     ReadTpkt(second.GetStream());
                     second.Close();
-                    Assert.False(sending.Result);
+                    Assert.False(await sending);
                 }
             }
             finally
