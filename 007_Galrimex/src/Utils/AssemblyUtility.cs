@@ -10,7 +10,7 @@ namespace Galrimex.Utils
         private static AssemblyInfo _assemblyInfo;
 
         /// <summary>
-        /// Read once, on first use, so the calling assembly is whatever first read this property.
+        /// Read on first use and kept, so it describes the assembly whose code first read it.
         /// </summary>
         public static AssemblyInfo AssemblyInfo { [MethodImpl(MethodImplOptions.NoInlining)] get => _assemblyInfo ?? (_assemblyInfo = GetAssemblyInfo(Assembly.GetCallingAssembly())); }
 
