@@ -126,11 +126,7 @@ namespace Ralsafen.Rendering.Common.Streaming
             if (IsRunning) return;
             IsRunning = true;
 
-            var t = new Thread(() =>
-            {
-                UpdateLoop();
-            })
-            { IsBackground = true, Name = "Graphics Streaming Server" };
+            var t = new Thread(UpdateLoop) { IsBackground = true, Name = "Graphics Streaming Server" };
             t.Start();
 
             Log.Information("Ralsafen GraphicsServer " + Version.ToString(3) + " running");
