@@ -21,32 +21,32 @@ namespace Galrimex.Convert
 
         public static byte[] ToBytesFixedLength(this char[] chars, int length, char padChar, System.Text.Encoding encoding)
         {
-            var chars1 = encoding.GetBytes(chars);
-            if (chars1.Length < length)
+            var bytes = encoding.GetBytes(chars);
+            if (bytes.Length < length)
             {
                 // Convert.ToByte throws OverflowException when padChar is above 255, even if the
                 // array needs no padding check beyond this point.
                 var padByte = System.Convert.ToByte(padChar);
 
                 var outp = new byte[length];
-                for (var i = 0; i < chars1.Length; i++)
+                for (var i = 0; i < bytes.Length; i++)
                 {
-                    outp[i] = chars1[i];
+                    outp[i] = bytes[i];
                 }
-                for (var i = chars1.Length; i < length; i++)
+                for (var i = bytes.Length; i < length; i++)
                 {
                     outp[i] = padByte;
                 }
                 return outp;
             }
-            else if (chars1.Length > length)
+            else if (bytes.Length > length)
             {
                 // Only the first length encoded bytes are kept; the rest are dropped.
-                System.Array.Resize(ref chars1, length);
-                return chars1;
+                System.Array.Resize(ref bytes, length);
+                return bytes;
             }
             else
-                return chars1;
+                return bytes;
         }
 
     }

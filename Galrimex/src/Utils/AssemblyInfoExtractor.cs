@@ -10,7 +10,7 @@ namespace Galrimex.Utils
         public static AssemblyInfo GetFromAssembly(Assembly assembly)
         {
             // A missing attribute gives a null field instead of throwing.
-            var result = new AssemblyInfo(
+            return new AssemblyInfo(
                 GetAssemblyAttribute<AssemblyTitleAttribute>(assembly)?.Title,
                 GetAssemblyAttribute<AssemblyDescriptionAttribute>(assembly)?.Description,
                 GetAssemblyAttribute<AssemblyCompanyAttribute>(assembly)?.Company,
@@ -20,7 +20,6 @@ namespace Galrimex.Utils
                 assembly.GetName().Version.ToString(),
                 GetAssemblyAttribute<AssemblyFileVersionAttribute>(assembly)?.Version
             );
-            return result;
         }
 
         public static T GetAssemblyAttribute<T>(Assembly assembly)

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 
 using R = Galrimex.Utils.Strings.Random;
-using S = Galrimex.Utils.Strings.Split;
 
 namespace Galrimex.Utils
 {
@@ -102,14 +101,7 @@ namespace Galrimex.Utils
     public static string SplitAndExclude(Type type, string[] exclude) {
       // A null type counts as an empty name, so the string overload returns empty instead of
       // throwing.
-      string str = type?.FullName;
-      if (str == null)
-      {
-        str = "";
-      }
-
-      string typeName = str;
-      return SplitAndExclude(typeName, exclude);
+      return SplitAndExclude(type?.FullName ?? "", exclude);
     }
 
     public static string SplitAndExclude(string str, string[] exclude)

@@ -28,10 +28,7 @@ namespace Galrimex.Utils.ComputerInformation
       var ip = Dns.GetHostEntry(Dns.GetHostName()).AddressList
         .First(f => f.AddressFamily == AddressFamily.InterNetwork).ToString();
       var userName = Environment.UserName;
-      var usernameString = computerName + "\\" + userName;
-
-
-      return usernameString;
+      return computerName + "\\" + userName;
     }
 
     public static string GetUserNameAndMachineIp()
@@ -45,10 +42,7 @@ namespace Galrimex.Utils.ComputerInformation
       var ip = Dns.GetHostEntry(Dns.GetHostName()).AddressList
         .First(f => f.AddressFamily == AddressFamily.InterNetwork).ToString();
       var userName = Environment.UserName;
-      var usernameString = computerName + "\\" + userName + "  [" + ip +  "]";
-
-
-      return usernameString;
+      return computerName + "\\" + userName + "  [" + ip +  "]";
     }
 
     public static string GetMachineIp()
