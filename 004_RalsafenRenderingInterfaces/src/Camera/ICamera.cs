@@ -27,7 +27,7 @@ namespace Ralsafen.Rendering.Interfaces.Camera
     /// </summary>
     IRay CreateMouseRay(double mouseX, double mouseY);
 
-    Vector2 ScreenCoordinates(System.Numerics.Vector3 position);
+    Vector2 ScreenCoordinates(Vector3 position);
 
     Vector3 Position { get; }
 

@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Numerics;
 using Ralsafen.Rendering.Interfaces.Camera;
+using Ralsafen.Rendering.Interfaces.Lines;
+using Ralsafen.Rendering.Interfaces.Mesh;
+using Ralsafen.Rendering.Interfaces.Text;
 
 namespace Ralsafen.Rendering.Interfaces
 {
@@ -66,14 +70,11 @@ namespace Ralsafen.Rendering.Interfaces
   {
     ICamera Camera { get; }
 
-    void AddMeshObjects(
-      System.Collections.Generic.ICollection<Mesh.IMeshObject> meshObjects);
+    void AddMeshObjects(ICollection<IMeshObject> meshObjects);
 
-    void AddLines(
-      System.Collections.Generic.ICollection<Lines.ILine> lines);
+    void AddLines(ICollection<ILine> lines);
 
-    void AddTexts(
-      System.Collections.Generic.ICollection<Text.IText> texts);
+    void AddTexts(ICollection<IText> texts);
 
     /// <summary>
     /// Removes the objects added so far, so a following Render draws only newly added content.
