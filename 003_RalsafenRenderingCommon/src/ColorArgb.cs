@@ -27,8 +27,7 @@ namespace Ralsafen.Rendering.Common
            var green = array[1];
            var blue = array[0];
 
-           var color = new ColorArgb(red, green, blue, alpha);
-           return color;
+           return new ColorArgb(red, green, blue, alpha);
         }
     }
 }

@@ -1,6 +1,5 @@
 using Ralsafen.Rendering.Interfaces;
 using Ralsafen.Rendering.Interfaces.Floor;
-using Observers = Ralsafen.Rendering.Common.Observers;
 using System.Numerics;
 
 namespace Ralsafen.Rendering.Common

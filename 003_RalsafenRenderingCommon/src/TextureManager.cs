@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Ralsafen.Rendering.Interfaces.Texture;
-using Path = System.IO.Path;
 
 namespace Ralsafen.Rendering.Common
 {
@@ -116,8 +115,8 @@ namespace Ralsafen.Rendering.Common
                     {
                         using (var img = Image.FromStream(stream))
                         {
-                            var rImg = ImageToByteArray(img);
-                            var texture = new Texture(rImg, resourcePath, ImageFormatConverter.ToString(img.RawFormat));
+                            var bitmap = ImageToByteArray(img);
+                            var texture = new Texture(bitmap, resourcePath, ImageFormatConverter.ToString(img.RawFormat));
                             textures[texture.Id] = texture;
                             return texture.Id;
                         }

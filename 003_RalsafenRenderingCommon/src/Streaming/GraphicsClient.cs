@@ -114,21 +114,21 @@ namespace Ralsafen.Rendering.Common.Streaming
       /// </summary>
       private void RegisterMessages()
       {
-            messageHub.RegisterMessageHandler<NotifyMessage>(2, HandleNotifyMessage);
-            messageHub.RegisterMessageHandler<uint>(0, HandleKeepAlive);
-            messageHub.RegisterMessageHandler<SerializableMeshObject>(1, HandleAddMeshObject);
-            messageHub.RegisterMessageHandler<SerializableMeshObject>(6, HandleUpdatedMeshObject);
+            messageHub.RegisterMessageHandler<NotifyMessage>((int)MessageIds.Notify, HandleNotifyMessage);
+            messageHub.RegisterMessageHandler<uint>((int)MessageIds.Ping, HandleKeepAlive);
+            messageHub.RegisterMessageHandler<SerializableMeshObject>((int)MessageIds.AddMesh, HandleAddMeshObject);
+            messageHub.RegisterMessageHandler<SerializableMeshObject>((int)MessageIds.MeshChange, HandleUpdatedMeshObject);
 
-            messageHub.RegisterMessageHandler<SerializableMeshData>(4, HandleMeshData);
-            messageHub.RegisterMessageHandler<TransformMessage>(5, HandleTransformChanged);
-            messageHub.RegisterMessageHandler<SerializableFloor>(7, HandleFloor);
-            messageHub.RegisterMessageHandler<SerializableFloor>(8, HandleFloor);
-            messageHub.RegisterMessageHandler<SerializableText>(9, HandleText);
-            messageHub.RegisterMessageHandler<SerializableText>(10, HandleText);
-            messageHub.RegisterMessageHandler<SerializableTextWithLine>(11, HandleText);
-            messageHub.RegisterMessageHandler<SerializableTextWithLine>(12, HandleText);
-            messageHub.RegisterMessageHandler<SerializableTexture>(13, HandleTexture);
-            messageHub.RegisterMessageHandler<ServerInfo>(19, HandleServerInfoMessage);
+            messageHub.RegisterMessageHandler<SerializableMeshData>((int)MessageIds.MeshData, HandleMeshData);
+            messageHub.RegisterMessageHandler<TransformMessage>((int)MessageIds.Matrix, HandleTransformChanged);
+            messageHub.RegisterMessageHandler<SerializableFloor>((int)MessageIds.AddFloor, HandleFloor);
+            messageHub.RegisterMessageHandler<SerializableFloor>((int)MessageIds.FloorChange, HandleFloor);
+            messageHub.RegisterMessageHandler<SerializableText>((int)MessageIds.AddText, HandleText);
+            messageHub.RegisterMessageHandler<SerializableText>((int)MessageIds.TextChange, HandleText);
+            messageHub.RegisterMessageHandler<SerializableTextWithLine>((int)MessageIds.AddTextWithLine, HandleText);
+            messageHub.RegisterMessageHandler<SerializableTextWithLine>((int)MessageIds.TextWithLineChange, HandleText);
+            messageHub.RegisterMessageHandler<SerializableTexture>((int)MessageIds.TextureData, HandleTexture);
+            messageHub.RegisterMessageHandler<ServerInfo>((int)MessageIds.ServerInfo, HandleServerInfoMessage);
         }
 
         public void Dispose()
@@ -140,12 +140,12 @@ namespace Ralsafen.Rendering.Common.Streaming
         
         public void RequestScene()
         {
-         SendMessage(3, new RequestMessage {Type = RequestTypes.Scene});
+         SendMessage((int)MessageIds.Request, new RequestMessage {Type = RequestTypes.Scene});
          }
 
         public void RequestServerInfo()
         {
-            SendMessage(3, new RequestMessage { Type = RequestTypes.ServerInfo });
+            SendMessage((int)MessageIds.Request, new RequestMessage { Type = RequestTypes.ServerInfo });
         }
 
         private void SendMessage(int id, object msg)
@@ -165,13 +165,13 @@ namespace Ralsafen.Rendering.Common.Streaming
       private void RequestTexture(int id)
       {
             if (!requestedTextures.TryAdd(id, DateTime.Now)) return;
-            SendMessage(3, new RequestMessage { Type = RequestTypes.Texture, Id = Convert.ToUInt32(id) });
+            SendMessage((int)MessageIds.Request, new RequestMessage { Type = RequestTypes.Texture, Id = Convert.ToUInt32(id) });
         }
 
         private void RequestMeshData(uint id)
         {
             if (!requestedMeshData.TryAdd(id, DateTime.Now)) return;
-            SendMessage(3, new RequestMessage { Type = RequestTypes.SingleMesh, Id = id });
+            SendMessage((int)MessageIds.Request, new RequestMessage { Type = RequestTypes.SingleMesh, Id = id });
         }
 
         private void UpdateLoop()
@@ -323,7 +323,7 @@ namespace Ralsafen.Rendering.Common.Streaming
       {
             // The request entry is cleared first, so a duplicate texture can be requested again
             // later; a texture that is already known is ignored.
-            requestedTextures.TryRemove(msg.Id, out DateTime dtm);
+            requestedTextures.TryRemove(msg.Id, out _);
             if (textureManager.GetTexture(msg.Id) != null)
                 return;
 
@@ -356,7 +356,7 @@ namespace Ralsafen.Rendering.Common.Streaming
         {
             try
             {
-                requestedMeshData.TryRemove(msg.Id, out DateTime dtm);
+                requestedMeshData.TryRemove(msg.Id, out _);
                 // A duplicate mesh id keeps the first MeshData, so objects that already reference
                 // it stay consistent.
                 if (meshes.ContainsKey(msg.Id))
@@ -473,7 +473,6 @@ namespace Ralsafen.Rendering.Common.Streaming
                     // same ids are added again afterwards.
                     pendingRemoves = new ConcurrentBag<SerializableMeshObject>();
                     pendingAdds = new ConcurrentBag<SerializableMeshObject>();
-                    pendingRemoves = new ConcurrentBag<SerializableMeshObject>();
                     pendingUpdates = new ConcurrentBag<SerializableMeshObject>();
                     pendingTransforms = new ConcurrentQueue<TransformMessage>();
                     missingMeshData.Clear();

@@ -369,11 +369,11 @@ namespace Ralsafen.Rendering.Common.Streaming
         private void HandleTextureRequest(RequestMessage msg, string receiver)
         {
             //Send the texture (only one at a time)
-            var t = textureManager.GetTexture(Convert.ToInt32(msg.Id));
-            if (t != null)
+            var texture = textureManager.GetTexture(Convert.ToInt32(msg.Id));
+            if (texture != null)
             {
-                var msg2 = t.ToSerializable();
-                Send((int) MessageIds.TextureData, msg2, receiver);
+                var textureData = texture.ToSerializable();
+                Send((int) MessageIds.TextureData, textureData, receiver);
             }
         }
 
@@ -387,8 +387,7 @@ namespace Ralsafen.Rendering.Common.Streaming
         /// <returns>Message ready for sending</returns>
         private IdFlagTransform CompressTransformations(uint id, Matrix4x4 t)
         {
-            IdFlagTransform trans;
-            trans = new IdFlagTransform() { Id = id };
+            var trans = new IdFlagTransform() { Id = id };
 
             // The base is the last matrix sent, not the last seen, so skipped or unsent changes
             // still show up in the next delta.
@@ -719,8 +718,7 @@ namespace Ralsafen.Rendering.Common.Streaming
             // The change array must hold exactly one value per set bit, in bit order, or an
             // IndexOutOfRangeException results. E.g. flags 0x7000 needs three values for M41, M42
             // and M43.
-            Matrix4x4 ret;
-            ret = new Matrix4x4();
+            var ret = new Matrix4x4();
 
             // No flags - return the unchanged matrix
             if (flags == 0) return matrix;

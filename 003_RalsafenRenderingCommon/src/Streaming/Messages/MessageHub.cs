@@ -52,30 +52,24 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
         private static int GetMessageType(ref byte[] header)
         {
             // Reads in host byte order, so sender and receiver must share it.
-            var result = BitConverter.ToInt32(header, 0);
-            return result;
+            return BitConverter.ToInt32(header, 0);
         }
 
         private static T Deserialize<T>(byte[] body)
         {
-            T result;
             using (var stream = new System.IO.MemoryStream(body))
             {
-                result = ProtoBuf.Serializer.Deserialize<T>(stream);
+                return ProtoBuf.Serializer.Deserialize<T>(stream);
             }
-            return result;
         }
 
         public static byte[] Serialize<T>(int msgType, T msg)
         {
-            byte[] result;
             using (var stream = new System.IO.MemoryStream())
             {
                 ProtoBuf.Serializer.Serialize(stream, msg);
-                result = stream.ToArray();
+                return AddHeader(msgType, stream.ToArray());
             }
-            result = AddHeader(msgType, result);
-            return result;
         }
 
         public static byte[] AddHeader(int msgType, byte[] body)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Numerics;
 using Ralsafen.Rendering.Common.Meshes;
 using Ralsafen.Rendering.Interfaces;
@@ -6,7 +7,6 @@ using Ralsafen.Rendering.Interfaces.Mesh;
 using Ralsafen.Rendering.Interfaces.Text;
 using Ralsafen.Rendering.Interfaces.Texture;
 using ProtoBuf.Meta;
-using SerializableMeshObject = Ralsafen.Rendering.Common.Streaming.Messages.SerializableMeshObject;
 
 namespace Ralsafen.Rendering.Common.Streaming.Messages
 {
@@ -64,15 +64,14 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
         /// </summary>
         public static SerializableMeshData ToSerializable(this IMeshData meshData)
         {
-            var result = new SerializableMeshData
+            return new SerializableMeshData
             {
                 Id = meshData.Id,
-                Indices = new System.Collections.Generic.List<int>(meshData.Indices),
-                Normals = new System.Collections.Generic.List<Vector3>(meshData.Normals),
-                Positions = new System.Collections.Generic.List<Vector3>(meshData.Positions),
-                TextureCoordinates = new System.Collections.Generic.List<Vector2>(meshData.TextureCoordinates),
+                Indices = new List<int>(meshData.Indices),
+                Normals = new List<Vector3>(meshData.Normals),
+                Positions = new List<Vector3>(meshData.Positions),
+                TextureCoordinates = new List<Vector2>(meshData.TextureCoordinates),
             };
-            return result;
         }
 
         /// <summary>
@@ -80,7 +79,7 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
         /// </summary>
         public static SerializableMeshObject ToSerializable(this IMeshObject meshObject)
         {
-            var result = new SerializableMeshObject
+            return new SerializableMeshObject
             {
                 ColorArgb = meshObject.ColorArgb,
                 Id = meshObject.Id,
@@ -91,12 +90,11 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
                 Visible = meshObject.Visible,
                 SceneLayer = meshObject.SceneLayer
             };
-            return result;
         }
 
         public static SerializableText ToSerializable(this IText text)
         {
-            var result = new SerializableText
+            return new SerializableText
             {
                 Id = text.Id,
                 BackColorArgb = text.BackColorArgb,
@@ -108,12 +106,11 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
                 FontFamilyName = text.FontFamilyName,
                 SceneLayer = text.SceneLayer
             };
-            return result;
         }
 
         public static SerializableTextWithLine ToSerializable(this ITextWithLine text)
         {
-            var result = new SerializableTextWithLine
+            return new SerializableTextWithLine
             {
                 Id = text.Id,
                 ArrowStart = text.ArrowStart,
@@ -128,7 +125,6 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
                 End = text.End,
                 SceneLayer = text.SceneLayer
             };
-            return result;
         }
 
         /// <summary>
@@ -136,7 +132,7 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
         /// </summary>
         public static SerializableFloor ToSerializable(this IFloor floor)
         {
-            var result = new SerializableFloor
+            return new SerializableFloor
             {
                 Position = floor.Position,
                 BoundsVisible = floor.BoundsVisible,
@@ -150,7 +146,6 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
                 Id = floor.Id,
                 BitmapArray = floor.BitmapArray
             };
-            return result;
         }
 
         /// <summary>
@@ -158,14 +153,13 @@ namespace Ralsafen.Rendering.Common.Streaming.Messages
         /// </summary>
         public static SerializableTexture ToSerializable(this ITexture texture)
         {
-            SerializableTexture result = new SerializableTexture
+            return new SerializableTexture
             {
                 Id = texture.Id,
                 Name = texture.Name,
                 BitmapArray = texture.BitmapArray,
                 Format=texture.Format,
             };
-            return result;
         }
 
     }
