@@ -620,7 +620,7 @@ namespace Ralsafen.Common
                 return null;
             }
 
-            Common.Logging.Logging.System<string>("Loaded dependent dll " + assemblyToResolve.FullName + " from " + System.IO.Path.GetDirectoryName(assemblyToResolve.Location));
+            Common.Logging.Logging.System("Loaded dependent dll " + assemblyToResolve.FullName + " from " + System.IO.Path.GetDirectoryName(assemblyToResolve.Location));
             return assemblyToResolve;
         }
 
