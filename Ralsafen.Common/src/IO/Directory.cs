@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Security.AccessControl;
 
 namespace Ralsafen.Common.IO {
     public static class Directory {
@@ -33,7 +32,7 @@ namespace Ralsafen.Common.IO {
             // Reading the access control throws when it is denied; every failure counts as not
             // accessible.
             try {
-                DirectorySecurity ds = System.IO.Directory.GetAccessControl(path);
+                System.IO.Directory.GetAccessControl(path);
 
                 return true;
             }

@@ -50,7 +50,7 @@ namespace Ralsafen.Common.Logging
 
             // Colours are cached, so they must be resolved again on every theme change. Otherwise
             // later messages keep the old palette.
-            global::Ralsafen.Common.Theme.CurrentThemeChanged += (s, e) => UpdateColorsFromTheme();
+            Common.Theme.CurrentThemeChanged += (s, e) => UpdateColorsFromTheme();
         }
 
         void UpdateColorsFromTheme()
