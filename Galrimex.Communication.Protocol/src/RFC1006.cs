@@ -257,7 +257,7 @@ namespace Galrimex.Communication.Protocol
 				{
 					waitingforheader = false;
 					if (data[0] == 0x03)
-						msglen = Converting.Bytes2Int16(data[2], data[3]) - 4;
+						msglen = Converting.Bytes2Int16(data[2], data[3]) - RFC1006TPKTHEADER;
 					else
 					{
 						Disconnect(true);
@@ -468,7 +468,7 @@ namespace Galrimex.Communication.Protocol
 
             for (int i=0; i<data.Length; i++)
             {
-                message[i+7]=data[i];
+                message[i+RFC1006DATAHEADER]=data[i];
             }
 
             return message;
@@ -479,7 +479,6 @@ namespace Galrimex.Communication.Protocol
 			byte[] localtsap = Hex2Bytes(rfc1006info.LocalTSAP);
 			int length = localtsap.Length + remotetsap.Length + 18;
 			byte [] cc = new byte[length];
-			byte [] trace = new byte[8];
 				
 			cc[0] = 3;
 			cc[1] = 0;
@@ -524,7 +523,6 @@ namespace Galrimex.Communication.Protocol
 			byte[] localtsap = Hex2Bytes(rfc1006info.LocalTSAP);
 			int length = localtsap.Length + remotetsap.Length + 18;
 			byte [] cr = new byte[length];
-			byte [] trace = new byte[8];
 				
 			cr[0] = 3;
 			cr[1] = 0;

@@ -2,8 +2,6 @@ using System;
 using System.Timers;
 using System.ComponentModel;
 
-using 
-System.Reflection;
 using Galrimex.Utils;
 namespace Galrimex.Communication.Protocol 
 {
