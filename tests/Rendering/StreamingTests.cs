@@ -10,6 +10,7 @@ using Ralsafen.Rendering.Common.Meshes;
 using Ralsafen.Rendering.Common.Streaming;
 using Ralsafen.Rendering.Common.Streaming.Messages;
 using Ralsafen.Rendering.Interfaces.Mesh;
+using Ralsafen.Rendering.Interfaces.Streaming;
 using Xunit;
 
 namespace Tests.Rendering
@@ -235,6 +236,27 @@ namespace Tests.Rendering
             });
             Observers.TextObserver.Removed(text);
             Observers.TextObserver.Removed(line);
+        }
+
+        [Fact]
+        public void MeshAddedTwiceIsTheOneThatMoves()
+        {
+            var mesh = MeshObject();
+            var meshes = new MeshObjectProvider();
+            var connection = new InProcessConnection("client-1");
+            IGraphicsConnectionManager server = connection;
+            var client = new GraphicsClient(meshes, new TextProvider(), new FloorProvider(), new TextureManager(), connection, false);
+            server.Send(MessageHub.Serialize((int)MessageIds.MeshData, mesh.MeshData.ToSerializable()), "client-1");
+            var add = MessageHub.Serialize((int)MessageIds.AddMesh, mesh.ToSerializable());
+            server.Send(add, "client-1");
+            server.Send(add, "client-1");
+            client.UpdatePendingChanges();
+
+            var moved = Matrix4x4.CreateTranslation(1, 2, 3);
+            var transform = new IdFlagTransform { Id = mesh.Id, Flags = 0xFFFF, Transform = MatrixCompression.ToArray(moved, 0xFFFF) };
+            server.Send(MessageHub.Serialize((int)MessageIds.Matrix, new TransformMessage { Transforms = new List<IdFlagTransform> { transform } }), "client-1");
+            client.UpdatePendingChanges();
+            Assert.Equal(moved, meshes.Objects[mesh.Id].Transformation);
         }
 
         [Fact]

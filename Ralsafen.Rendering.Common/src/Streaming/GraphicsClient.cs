@@ -401,8 +401,13 @@ namespace Ralsafen.Rendering.Common.Streaming
         private void HandleAddMeshObject(SerializableMeshObject msg, String sender)
         {
             // Stored before the checks, so updates and transforms can find the object even while
-            // it is held back.
-            meshObjects[msg.Id] = msg;
+            // it is held back. A known id keeps the instance the observer holds or will get, as
+            // floors and texts do, and a repeated add is applied to it as a change.
+            if (!meshObjects.TryAdd(msg.Id, msg))
+            {
+                pendingUpdates.Add(msg);
+                return;
+            }
 
             // The object is recorded as missing even when its mesh was already requested for
             // another object; only the network request is de-duplicated.
